@@ -7,11 +7,9 @@ using System.Drawing.Text;
 using System.Drawing.Drawing2D;
 
 using PaintDotNet;
-using PaintDotNet.Collections;
 using PaintDotNet.Effects;
 using PaintDotNet.IndirectUI;
 using PaintDotNet.PropertySystem;
-using PaintDotNet.Rendering;
 
 using Shapes;
 
