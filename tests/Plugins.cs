@@ -4,6 +4,10 @@ using System.Linq;
 using EffectHost;
 using PaintDotNet;
 using PaintDotNet.Effects;
+using Xunit;
+
+// The dialogs' WinForms controls under Mono don't bear being made on several threads at once.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Tests
 {

@@ -222,6 +222,11 @@ namespace EffectHost
         /// <summary>Writes what the host shows of each effect: menu entry, plug-in info, dialog and help.</summary>
         public static void List(Effect effect, TextWriter w)
         {
+            if (effect.EnvironmentParameters == null)
+            {
+                // Effects read their environment while building their properties: the defaults, on a blank picture.
+                Prepare(effect, new Surface(400, 300), new HostSettings());
+            }
             w.WriteLine($"Effect: {effect.Name} ({effect.GetType().FullName})");
             w.WriteLine($"  Submenu: {effect.SubMenuName ?? "(none)"}");
             PluginSupportInfoAttribute attribute = effect.GetType().GetCustomAttribute<PluginSupportInfoAttribute>();

@@ -201,7 +201,22 @@ namespace PaintDotNet.Effects
 
         public EffectConfigToken EffectToken => theEffectToken;
 
-        public bool UseAppThemeColors { get; set; }
+        private bool useAppThemeColors;
+
+        /// <summary>When set, the dialog takes the host's colours (here the system's) over those its designer code set.</summary>
+        public bool UseAppThemeColors
+        {
+            get => useAppThemeColors;
+            set
+            {
+                useAppThemeColors = value;
+                if (value)
+                {
+                    ForeColor = SystemColors.ControlText;
+                    BackColor = SystemColors.Control;
+                }
+            }
+        }
 
         /// <summary>Makes the dialog's starting token, then loads the controls from a copy of the given token, or of that one.</summary>
         public void LoadToken(EffectConfigToken token)
