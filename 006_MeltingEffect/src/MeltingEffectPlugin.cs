@@ -580,12 +580,13 @@ namespace MeltingEffect
                     su = src.GetBilinearSampleWrapped(x, y);
                     if (y < miny)
                     {
-                        // Rows above the edge are stretched from the source. The row is divided by
-                        // the column's drift fraction and then scaled by the sample length. A
-                        // result outside [0, h) falls back to the unchanged row.
-                        double ssy = y / localNoise;
-                        double ny = ssy * SampleLength;
-                        if ((ny >= h) || (ny < 0)) { ny = y; }
+                        // Rows above the edge are stretched from the source. The row, counted from
+                        // the selection's top, is divided by the column's drift fraction and then
+                        // scaled by the sample length. A result outside the selection falls back
+                        // to the unchanged row.
+                        double ssy = (y - sy) / localNoise;
+                        double ny = sy + ssy * SampleLength;
+                        if ((ny >= sy + h) || (ny < sy)) { ny = y; }
                         su = src.GetBilinearSampleWrapped(x, (float)ny);
                     }
                     else
@@ -594,9 +595,9 @@ namespace MeltingEffect
                         // part of the image under the drip is stretched too.
                         if ((bothsides) && (h != localNoise))
                         {
-                            double ssy = (y - SampleLength) / (h - SampleLength);
-                            double ny = SampleLength + ssy * (h - miny);
-                            if ((ny >= h) || (ny < 0)) { ny = y; }
+                            double ssy = (y - sy - SampleLength) / (h - SampleLength);
+                            double ny = sy + SampleLength + ssy * (h - miny + sy);
+                            if ((ny >= sy + h) || (ny < sy)) { ny = y; }
                             su = src.GetBilinearSampleWrapped(x, (float)ny);
                         }
                     }
@@ -665,18 +666,18 @@ namespace MeltingEffect
                             f = src.GetBilinearSampleWrapped(fx, y);
                             if (y < f_miny)
                             {
-                                double ssy = y / localNoise;
-                                double ny = ssy * SampleLength;
-                                if ((ny >= h) || (ny < 0)) { ny = y; }
+                                double ssy = (y - sy) / localNoise;
+                                double ny = sy + ssy * SampleLength;
+                                if ((ny >= sy + h) || (ny < sy)) { ny = y; }
                                 f = src.GetBilinearSampleWrapped(fx, (float)ny);
                             }
                             else
                             {
                                 if ((bothsides) && (h != localNoise))
                                 {
-                                    double ssy = (y - SampleLength) / (h - SampleLength);
-                                    double ny = SampleLength + ssy * (h - f_miny);
-                                    if ((ny >= h) || (ny < 0)) { ny = y; }
+                                    double ssy = (y - sy - SampleLength) / (h - SampleLength);
+                                    double ny = sy + SampleLength + ssy * (h - f_miny + sy);
+                                    if ((ny >= sy + h) || (ny < sy)) { ny = y; }
                                     f = src.GetBilinearSampleWrapped(fx, (float)ny);
                                 }
                             }

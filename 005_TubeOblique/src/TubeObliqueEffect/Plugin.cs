@@ -365,39 +365,38 @@ namespace TubeObliqueEffect
                     // Checked once per row; on cancel the remaining rows of this call are left
                     // unwritten.
                     if (this.IsCancelRequested) return;
-                    // Maps the row to an angle across the tube: the argument 2*(h - Vhalf)/H runs
-                    // from -1 at h = 0 to 0 at h = Vhalf. With H = 100 and h = 75 it is 0.5,
-                    // giving asin = π/6.
-                    float angleX = (float)Math.Asin((double)(factX * (h - Vhalf) / H));
+                    // Maps the row to an angle across the tube: the argument 2*(h - top - Vhalf)/H
+                    // runs from -1 on the selection's top row to 0 at Vhalf rows below it. With
+                    // H = 100 and the row 75 below the top it is 0.5, giving asin = π/6.
+                    float angleX = (float)Math.Asin((double)(factX * (h - srcSel.Top - Vhalf) / H));
                     // cos(angleX) is 1 on the middle row and falls toward 0 at the edges. When
                     // centered (cen = 1) the middle row is unshifted and the edges shift by
                     // -fact1. Otherwise the middle shifts by fact1 and the edges barely move.
                     float saddleY = (float)((Math.Cos((double)angleX) - cen) * fact1);
                     // Mirrors the row shift below the middle row, so the top and bottom halves
                     // bend in opposite directions.
-                    if (fliph && h > Vhalf)
+                    if (fliph && h - srcSel.Top > Vhalf)
                     {
                         saddleY = -saddleY;
                     }
                     for (int w = rect2.Left; w < rect2.Right; ++w)
                     {
                         // sin(acos(t)) equals sqrt(1 - t²), so the column weight is 1 at the
-                        // middle column and 0 at the edges. With W = 200 and w = 150, t = 0.5 and
-                        // the weight is about 0.866.
-                        float angleY = (float)Math.Acos((double)(factX * (w - Hhalf) / W));
+                        // middle column and 0 at the edges. With W = 200 and the column 150 right
+                        // of the selection's left, t = 0.5 and the weight is about 0.866.
+                        float angleY = (float)Math.Acos((double)(factX * (w - srcSel.Left - Hhalf) / W));
                         // Subtracting cen * fact2 leaves the middle column unshifted when
                         // centered, matching the row term above.
                         float saddleX = (float)((Math.Sin((double)angleY) * fact2) - (cen * fact2));
                         // Same mirroring for columns right of the middle column.
-                        if (flipv && w > Hhalf)
+                        if (flipv && w - srcSel.Left > Hhalf)
                         {
                             saddleX = -saddleX;
                         }
-                        // IEEERemainder rounds the quotient to the nearest integer, so the result
-                        // lies between -W/2 and W/2, not 0..W. With W = 200, 150 becomes -50. The
-                        // wrapping sampler below takes these values.
-                        float x = (float)Math.IEEERemainder((double)(saddleY + w), (double)W);
-                        float y = (float)Math.IEEERemainder((double)(saddleX + h), (double)H);
+                        // Wraps the shifted point into the selection: the remainder from its left
+                        // or top edge is kept in 0..W (0..H). With W = 200, 250 becomes 50.
+                        float x = srcSel.Left + (float)(((saddleY + w - srcSel.Left) % W + W) % W);
+                        float y = srcSel.Top + (float)(((saddleX + h - srcSel.Top) % H + H) % H);
 
 
                         for (int i2 = 0; i2 < aa2; ++i2)

@@ -458,7 +458,7 @@ namespace SeamlessTextureMaker.Effects
                             // The bottom-left quadrant swaps axes, stretched by the aspect ratio,
                             // which gives a quarter-turn copy. Dividing by one ratio is the same
                             // as multiplying by the other.
-                            x = (int)((onSymY - (middleY + selection.Top - 1)) * 2d / rationHeigthWidth) + selection.Left;
+                            x = (int)((onSymY - (middleY + selection.Top)) * 2d / rationHeigthWidth) + selection.Left;
                             y = (int)(((middleX + selection.Left - 1) - onSymX) * 2d / rationWidthHeight) + selection.Top;
                         }
                         //quadrant 3
@@ -474,7 +474,7 @@ namespace SeamlessTextureMaker.Effects
                         {
                             // The top-right quadrant swaps axes the other way, which gives the
                             // opposite quarter-turn copy.
-                            x = (int)((middleY + selection.Top - onSymY) * 2d / rationHeigthWidth) + selection.Left;
+                            x = (int)((middleY + selection.Top - 1 - onSymY) * 2d / rationHeigthWidth) + selection.Left;
                             y = (int)((onSymX - (middleX + selection.Left)) * 2d / rationWidthHeight) + selection.Top;
                         }
                     }
@@ -502,10 +502,10 @@ namespace SeamlessTextureMaker.Effects
                     // The flips mirror the computed source coordinate, not the output.
                     // "Horizontal" flips top to bottom, and "Vertical" flips left to right.
                     if (vFlip == (int)FlipList.Horizontal || vFlip == (int)FlipList.Both)
-                        y = selection.Bottom - 1 - y;
+                        y = selection.Top + selection.Bottom - 1 - y;
 
                     if (vFlip == (int)FlipList.Vertical || vFlip == (int)FlipList.Both)
-                        x = selection.Right - 1 - x;
+                        x = selection.Left + selection.Right - 1 - x;
 
                     // A source coordinate outside the selection is never read. The pixel falls
                     // back to its own color instead.
