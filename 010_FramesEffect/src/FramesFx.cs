@@ -271,11 +271,6 @@ namespace FramesEffect
             // The bands are placed from the selection's integer bounds, not from rect. Rectangles
             // rendered separately therefore still line up into one frame.
             var rectRoi = this.EnvironmentParameters.GetSelection(src.Bounds).GetBoundsInt();
-            // These are width and height, not edges. The corner tests below compare them with
-            // absolute x and y.
-            int right = rectRoi.Right - rectRoi.Left; // width length
-            int bottom = rectRoi.Bottom - rectRoi.Top; // height lenght
-
             // external frame external border
             int e4 = rectRoi.Left; // external left
             // Edges step inward from the left: e3 is the outer edge after the margin, then e2, e1
@@ -418,17 +413,16 @@ namespace FramesEffect
                         CPixel = src[x, y];
                         if (x >= e3 && x < e2 && y >= c3 && y < b1)
                         {
-                            // A left-band pixel takes colour 2 when it lies on or below the line x
-                            // = y. This uses raw image coordinates, not offsets from the
-                            // selection.
-                            if (x <= y) { CPixel = finalColor2; }
+                            // A left-band pixel takes colour 2 when it lies on or below the
+                            // diagonal from the selection's top-left corner.
+                            if (x - e4 <= y - c4) { CPixel = finalColor2; }
                             else { CPixel = finalColor1; }
                         }
                         if (x >= d2 && x < d1 && y >= c3 && y < b1)
                         {
                             // The right band mirrors that test, measuring x and y back from the
-                            // width and height.
-                            if (right - x <= bottom - y) { CPixel = finalColor1; }
+                            // right and bottom edges.
+                            if (d0 - x <= b0 - y) { CPixel = finalColor1; }
                             else { CPixel = finalColor2; }
                         }
                         if (x >= e2 && x < d2 && y >= c3 && y < c2)
@@ -436,34 +430,34 @@ namespace FramesEffect
                             // The top and bottom bands run only from e2 to d2. The corner squares
                             // are left to the side bands, so each corner keeps a single diagonal
                             // split.
-                            if (right - x < y) { CPixel = finalColor2; }
+                            if (d0 - x < y - c4) { CPixel = finalColor2; }
                             else { CPixel = finalColor1; }
                         }
                         if (x >= e2 && x < d2 && y >= b2 && y < b1)
                         {
-                            if (x < bottom - y) { CPixel = finalColor1; }
+                            if (x - e4 < b0 - y) { CPixel = finalColor1; }
                             else { CPixel = finalColor2; }
                         }
                         // These tests are the same as the outer ring's, with the two colours
                         // swapped.
                         if (x >= e2 && x < e1 && y >= c2 && y < b2)
                         {
-                            if (x <= y) { CPixel = finalColor1; }
+                            if (x - e4 <= y - c4) { CPixel = finalColor1; }
                             else { CPixel = finalColor2; }
                         }
                         if (x >= d3 && x < d2 && y >= c2 && y < b2)
                         {
-                            if (right - x <= bottom - y) { CPixel = finalColor2; }
+                            if (d0 - x <= b0 - y) { CPixel = finalColor2; }
                             else { CPixel = finalColor1; }
                         }
                         if (x >= e1 && x < d3 && y >= c2 && y < c1)
                         {
-                            if (right - x < y) { CPixel = finalColor1; }
+                            if (d0 - x < y - c4) { CPixel = finalColor1; }
                             else { CPixel = finalColor2; }
                         }
                         if (x >= e1 && x < d3 && y >= b3 && y < b2)
                         {
-                            if (x < bottom - y) { CPixel = finalColor2; }
+                            if (x - e4 < b0 - y) { CPixel = finalColor2; }
                             else { CPixel = finalColor1; }
                         }
 
@@ -490,28 +484,28 @@ namespace FramesEffect
                         CPixel = src[x, y];
                         if (x >= e3 && x < e2 && y >= c3 && y < b1)
                         {
-                            // A pixel must lie below x = y and above x = b0 - y to take colour 2
-                            // here.
-                            if (x <= y && x < b0 - y) { CPixel = finalColor2; }
+                            // A pixel must lie below the top-left diagonal and above the
+                            // bottom-left one to take colour 2 here.
+                            if (x - e4 <= y - c4 && x - e4 < b0 - y) { CPixel = finalColor2; }
                             else { CPixel = finalColor1; }
                         }
                         if (x >= d2 && x < d1 && y >= c3 && y < b1)
                         {
                             // The right side uses the same two conditions, mirrored. The "- 1"
                             // shifts the upper diagonal by one pixel.
-                            if (right - x <= bottom - y && right - x - 1 <= y) { CPixel = finalColor2; }
+                            if (d0 - x <= b0 - y && d0 - x - 1 <= y - c4) { CPixel = finalColor2; }
                             else { CPixel = finalColor1; }
                         }
                         if (x >= e2 && x < d2 && y >= c3 && y < c2) { CPixel = finalColor1; }
                         if (x >= e2 && x < d2 && y >= b2 && y < b1) { CPixel = finalColor1; }
                         if (x >= e2 && x < e1 && y >= c2 && y < b2)
                         {
-                            if (x <= y && x < b0 - y) { CPixel = finalColor1; }
+                            if (x - e4 <= y - c4 && x - e4 < b0 - y) { CPixel = finalColor1; }
                             else { CPixel = finalColor2; }
                         }
                         if (x >= d3 && x < d2 && y >= c2 && y < b2)
                         {
-                            if (right - x <= bottom - y && right - x - 1 <= y) { CPixel = finalColor1; }
+                            if (d0 - x <= b0 - y && d0 - x - 1 <= y - c4) { CPixel = finalColor1; }
                             else { CPixel = finalColor2; }
                         }
                         // The inner ring repeats the pattern with the colours reversed, so the top
@@ -543,12 +537,12 @@ namespace FramesEffect
                         {
                             // This is the opposite of the FR2 test: the pixel is outside the
                             // middle span, so the corner halves take colour 2.
-                            if (x > y || x < b0 - y) { CPixel = finalColor2; }
+                            if (x - e4 > y - c4 || x - e4 < b0 - y) { CPixel = finalColor2; }
                             else { CPixel = finalColor1; }
                         }
                         if (x >= d2 && x < d1 && y >= c3 && y < b1)
                         {
-                            if (right - x > bottom - y || right - x - 1 <= y) { CPixel = finalColor1; }
+                            if (d0 - x > b0 - y || d0 - x - 1 <= y - c4) { CPixel = finalColor1; }
                             else { CPixel = finalColor2; }
                         }
                         // On the outer ring the top band is colour 2 and the bottom band is colour
@@ -565,12 +559,12 @@ namespace FramesEffect
                         // OnSetRenderInfo moved into iWidthMid.
                         if (x >= e1 && x < e0 && y >= c1 && y < b3)
                         {
-                            if (x > y || x < b0 - y) { CPixel = finalColor1; }
+                            if (x - e4 > y - c4 || x - e4 < b0 - y) { CPixel = finalColor1; }
                             else { CPixel = finalColor2; }
                         }
                         if (x >= d4 && x < d3 && y >= c1 && y < b3)
                         {
-                            if (right - x > bottom - y || right - x - 1 <= y) { CPixel = finalColor2; }
+                            if (d0 - x > b0 - y || d0 - x - 1 <= y - c4) { CPixel = finalColor2; }
                             else { CPixel = finalColor1; }
                         }
                         if (x >= e0 && x < d4 && y >= c1 && y < c0) { CPixel = finalColor1; }
@@ -601,12 +595,12 @@ namespace FramesEffect
                         CPixel = src[x, y];
                         if (x >= e3 && x < e2 && y >= c3 && y < b1)
                         {
-                            if (x <= y && x < b0 - y) { CPixel = finalColor2; }
+                            if (x - e4 <= y - c4 && x - e4 < b0 - y) { CPixel = finalColor2; }
                             else { CPixel = finalColor1; }
                         }
                         if (x >= d2 && x < d1 && y >= c3 && y < b1)
                         {
-                            if (right - x <= bottom - y && right - x - 1 <= y) { CPixel = finalColor2; }
+                            if (d0 - x <= b0 - y && d0 - x - 1 <= y - c4) { CPixel = finalColor2; }
                             else { CPixel = finalColor1; }
                         }
                         // The outer top and bottom bands are plain colour 1, and the innermost
@@ -619,12 +613,12 @@ namespace FramesEffect
                         if (x >= e2 && x < d2 && y >= b3 && y < b2) { CPixel = finalColor2b1; }
                         if (x >= e1 && x < e0 && y >= c1 && y < b3)
                         {
-                            if (x <= y && x < b0 - y) { CPixel = finalColor1; }
+                            if (x - e4 <= y - c4 && x - e4 < b0 - y) { CPixel = finalColor1; }
                             else { CPixel = finalColor2; }
                         }
                         if (x >= d4 && x < d3 && y >= c1 && y < b3)
                         {
-                            if (right - x <= bottom - y && right - x - 1 <= y) { CPixel = finalColor1; }
+                            if (d0 - x <= b0 - y && d0 - x - 1 <= y - c4) { CPixel = finalColor1; }
                             else { CPixel = finalColor2; }
                         }
                         // Both inner top and bottom bands take colour 2, unlike FR3, where they

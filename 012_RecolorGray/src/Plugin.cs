@@ -6,7 +6,6 @@ using System.Reflection;
 using PaintDotNet;
 using PaintDotNet.Effects;
 using PaintDotNet.IndirectUI;
-using PaintDotNet.Rendering;
 using PaintDotNet.PropertySystem;
 using System.Globalization;
 

@@ -346,8 +346,8 @@ namespace OverlinerEffect
 				DarkColor = LiteColor;
 				LiteColor = TempColor;
 			}
-			// Defaults of 1, 1, 1 give 1*5 + 1*4 + 1*4 = 13. A zero value skips the blur below.
-			float matrixFactor = Amount16 * 5 + Amount17 * 4 + Amount18 * 4;
+			// The weights sum to 1 + 1*5 + 1*4 = 10 at the defaults. A zero sum skips the blur below.
+			float matrixFactor = Amount16 + Amount17 * 5 + Amount18 * 4;
 			for (int y = rect.Top; y < rect.Bottom; y++)
 			{
 				// Cancellation is polled once per row.

@@ -8,7 +8,6 @@ using PaintDotNet;
 using PaintDotNet.Effects;
 using PaintDotNet.IndirectUI;
 using PaintDotNet.PropertySystem;
-using PaintDotNet.Rendering;
 using System.Globalization;
 using PaintDotNet.AppModel;
 

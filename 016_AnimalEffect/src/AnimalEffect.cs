@@ -7,7 +7,6 @@ using System.Drawing.Imaging;
 using PaintDotNet;
 using PaintDotNet.Effects;
 using PaintDotNet.IndirectUI;
-using PaintDotNet.Rendering;
 using System.Globalization;
 using PaintDotNet.PropertySystem;
 

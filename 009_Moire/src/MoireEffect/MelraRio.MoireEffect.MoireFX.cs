@@ -5,11 +5,9 @@ using System.Globalization;
 using System.Reflection;
 using PaintDotNet;
 using PaintDotNet.Effects;
-using PaintDotNet.Effects.Corrections;
 using PaintDotNet.IndirectUI;
 using PaintDotNet.PropertySystem;
 using Moire.Properties;
-using PaintDotNet.ComponentModel;
 using PaintDotNet.PropertySystem;
 using PaintDotNet.IndirectUI;
 
