@@ -187,7 +187,7 @@ namespace ObliqueEffect
         /// </summary>
         protected unsafe override void OnRender(Rectangle[] rois, int startIndex, int length)
         {
-            Surface selection = this.EnvironmentParameters.GetSelection(this.SrcArgs.Bounds);
+            PdnRegion selection = this.EnvironmentParameters.GetSelection(this.SrcArgs.Bounds);
             Rectangle selection_bb = this.EnvironmentParameters.GetSelection(this.SrcArgs.Bounds).GetBoundsInt();
 
             // With step 2 and offset (0.5, 0.25), offset_X is 1.0 and offset_Y is -0.5, because

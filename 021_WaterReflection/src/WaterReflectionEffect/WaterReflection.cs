@@ -447,7 +447,7 @@ namespace WaterReflectionEffect
                                 {
                                     WaterReflectionX = (float)(Ix - WaveDist2);
                                 }
-                                if (WaterReflectionX >= selectionRegion.Bottom)
+                                if (WaterReflectionX >= selectionRegion.Right)
                                 {
                                     WaterReflectionX = (float)(Ix - WaveDist2);
                                 }
@@ -470,9 +470,9 @@ namespace WaterReflectionEffect
                             // byte clamp makes those pixels fully transparent.
                             alphaMultiple = (SampleFirst*NoWaterProbe - y) / NoWaterProbe;
                         }
-                        // Colour channels are averaged over the blur samples. Alpha is scaled by
+                        // Every channel is averaged over the blur samples. Alpha is then scaled by
                         // the fade factor, and every channel is clamped to 0..255.
-                        dst[x, y] = ColorBgra.FromBgra(Int32Util.ClampToByte((int)((BlueTotal / AverageComponents) + 0.5)), Int32Util.ClampToByte((int)((GreenTotal / AverageComponents) + 0.5)), Int32Util.ClampToByte((int)((RedTotal / AverageComponents) + 0.5)), Int32Util.ClampToByte((int)(AlphaTotal * alphaMultiple)));
+                        dst[x, y] = ColorBgra.FromBgra(Int32Util.ClampToByte((int)((BlueTotal / AverageComponents) + 0.5)), Int32Util.ClampToByte((int)((GreenTotal / AverageComponents) + 0.5)), Int32Util.ClampToByte((int)((RedTotal / AverageComponents) + 0.5)), Int32Util.ClampToByte((int)(AlphaTotal / AverageComponents * alphaMultiple)));
                     }
                     else
                     {
