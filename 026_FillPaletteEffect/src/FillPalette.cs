@@ -8,8 +8,6 @@ using System.Reflection;
 using PaintDotNet.Effects;
 using PaintDotNet;
 using PaintDotNet.AppModel;
-using PaintDotNet.Data;
-using PaintDotNet.Imaging;
 using PaintDotNet.IndirectUI;
 using PaintDotNet.PropertySystem;
 

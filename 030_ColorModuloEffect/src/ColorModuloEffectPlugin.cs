@@ -433,7 +433,7 @@ namespace ColorModuloEffect
                             // The dark modes make darker colours more opaque, using the inverted
                             // mean of the three channels. Modes 2 and 4 also clear any alpha under
                             // 128, which leaves only the strongly opaque half.
-                            vAlpha = (768 - vBlue - vGreen - vRed) / 3;
+                            vAlpha = Math.Min(255, (768 - vBlue - vGreen - vRed) / 3);
                             if (Alpha == 2 && vAlpha < 128)
                                 vAlpha = 0;
                         }

@@ -400,12 +400,12 @@ namespace GravityEffect
                 {
                     sim = false;
                 }
-                // Entries start true, and index 0 is never recalculated because the scans begin at
-                // Left + 1 or Top + 1. So with sim on, the first column or row is always treated
-                // as identical, although the guards on newX and newY stop it from moving the write
-                // position.
+                // Entries start true, except index 0, which the scans never recalculate because
+                // they begin at Left + 1 or Top + 1: the first column or row has nothing before it
+                // to match. Right and Down apply the flag after the last pixel of a row or column,
+                // so a true index 0 there would pull the fill back over the last kept pixel.
                 bool[] identical = new bool[count];
-                for (int c = 0; c < count; c++) { identical[c] = true; }
+                for (int c = 1; c < count; c++) { identical[c] = true; }
                 if (sim)
                 { //Identifying identical lines/columns
                     if (orient == 0 || orient == 1)
