@@ -12,7 +12,6 @@ using RandomMaze1.Properties;
 using PaintDotNet;
 using PaintDotNet.Effects;
 using PaintDotNet.IndirectUI;
-using PaintDotNet.Rendering;
 using PaintDotNet.PropertySystem;
 
 
