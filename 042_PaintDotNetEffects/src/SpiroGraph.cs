@@ -222,11 +222,9 @@ namespace PaintDotNet.Effects
                 {
                     if (B5) 
                     { 
-                        // Stretch maps the circle radius onto the selection half-sizes scaled by
-                        // Midx/Midy, which are absolute coordinates, so the result matches the
-                        // selection only when it sits at the origin.
-                        X = (int)(Midx + Midx * (float)(xx[l] - Midx) / RadiusX);
-                        Y = (int)(Midy + Midy * (float)(yy[l] - Midy) / RadiusY);
+                        // Stretch maps the circle radius onto the zoomed selection half-sizes.
+                        X = (int)(Midx + RadiusX * (float)(xx[l] - Midx) / Radius);
+                        Y = (int)(Midy + RadiusY * (float)(yy[l] - Midy) / Radius);
                     }
                     else { X = (int)xx[l]; Y = (int)yy[l]; }
                     pts[N2][l] = new Point(X, Y);
