@@ -400,7 +400,7 @@ namespace LensFlare
         /// <summary>
         /// Draws R spokes (verticies) evenly spaced around one flare centre. Each spoke is a
         /// quadrilateral from the inner to the outer radius, filled with a linear gradient running
-        /// along it. aRotate is added to every spoke angle in radians.
+        /// along it. aRotate is in degrees, as for the shapes, and is added to every spoke angle.
         /// </summary>
         private void DrawFlaKe(Surface dst,int distance, int radiusInt, int radiusExt, int InvertIntensity, int ColorVal, int verticies,double aRotate)
         {
@@ -487,8 +487,8 @@ namespace LensFlare
                     return;
                 }
 
-                s1 = Math.Cos(radOffS + aRotate);
-                s2 = Math.Sin(radOffS + aRotate);
+                s1 = Math.Cos(radOffS + aRotate * Math.PI / 180);
+                s2 = Math.Sin(radOffS + aRotate * Math.PI / 180);
 
                 // (h, lw) = W * (sin, cos) is the perpendicular offset. Adding and subtracting it
                 // gives the two long edges of the spoke.

@@ -286,7 +286,7 @@ namespace LensFlare
             ((LensFlareConfigToken)EffectToken).Tbg11 = (int)this.NG11.Value;
             ((LensFlareConfigToken)EffectToken).Tbg12 = (int)this.NG12.Value;
             ((LensFlareConfigToken)EffectToken).Tbg13 = (int)this.NG13.Value;
-            base.TokenChange();
+            this.TokenChange();
         }
     }
 }
