@@ -67,19 +67,17 @@ namespace PaintDotNet.Effects
             Name = name;
             Image = image;
             SubMenuName = subMenuName;
-            EffectFlags = flags;
         }
 
         public string Name { get; }
         public Image Image { get; }
         public string SubMenuName { get; }
-        public EffectFlags EffectFlags { get; }
 
         public EffectEnvironmentParameters EnvironmentParameters { get; set; }
 
         public EffectServices Services { get; set; }
 
-        public bool IsCancelRequested { get; set; }
+        public bool IsCancelRequested { get; }
 
         public virtual EffectConfigDialog CreateConfigDialog() => null;
 

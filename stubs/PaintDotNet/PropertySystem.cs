@@ -67,8 +67,6 @@ namespace PaintDotNet.PropertySystem
             set => base.Value = value;
         }
 
-        public new T DefaultValue => (T)base.DefaultValue;
-
         protected override object Validate(object newValue) => (T)newValue;
     }
 
