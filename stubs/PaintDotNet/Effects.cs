@@ -141,8 +141,6 @@ namespace PaintDotNet.Effects
 
         protected virtual void OnSetRenderInfo(PropertyBasedEffectConfigToken newToken, RenderArgs dstArgs, RenderArgs srcArgs)
         {
-            DstArgs = dstArgs;
-            SrcArgs = srcArgs;
         }
 
         public sealed override void Render(EffectConfigToken parameters, RenderArgs dstArgs, RenderArgs srcArgs, Rectangle[] rois, int startIndex, int length)
