@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using EffectHost;
@@ -29,6 +30,32 @@ namespace Tests
                 }
             }
             return s;
+        }
+
+        /// <summary>
+        /// Renders over a selection away from the origin, then on that part of the picture cut out alone,
+        /// and counts the selection's pixels that differ between the two.
+        /// </summary>
+        public static int CropDifferences(string assemblyName, Surface src, Rectangle selection, HostSettings settings)
+        {
+            settings.Selection = selection;
+            Surface whole = Host.Run(Load(assemblyName), src, settings);
+            Surface crop = new Surface(selection.Width, selection.Height);
+            crop.CopySurface(src, Point.Empty, selection);
+            settings.Selection = null;
+            Surface alone = Host.Run(Load(assemblyName), crop, settings);
+            int differ = 0;
+            for (int y = 0; y < selection.Height; y++)
+            {
+                for (int x = 0; x < selection.Width; x++)
+                {
+                    if (whole[x + selection.Left, y + selection.Top] != alone[x, y])
+                    {
+                        differ++;
+                    }
+                }
+            }
+            return differ;
         }
 
         public static HostSettings Settings(params string[] values) => new HostSettings

@@ -29,6 +29,14 @@ namespace Tests
             Assert.Equal(src[51, 39], dst[10, 6]);
         }
 
+        [Theory]
+        [InlineData("Diag1")]
+        [InlineData("Diag2")]
+        public void DiagonalAxesReflectInsideASelectionAwayFromTheOrigin(string axis)
+        {
+            Assert.Equal(0, Plugins.CropDifferences("SeamlessTextureMaker", Plugins.Gradient(96, 72), new Rectangle(30, 16, 50, 40), Plugins.Settings("Axis=" + axis)));
+        }
+
         [Fact]
         public void RotateFillsTheEdgeRowsOfTheQuarterTurnedQuadrants()
         {

@@ -409,16 +409,16 @@ namespace SeamlessTextureMaker.Effects
                     // nearest pixel. With a ratio of 2, j = 30 gives onSymX = 60.
                     if (vAxis == (int)AxisList.Diag1)
                     {
-                        onSymX = (int)((float)j * rationWidthHeight + 0.5f);
-                        onSymY = (int)((float)i * rationHeigthWidth + 0.5f);
+                        onSymX = (int)((float)(j - selection.Top) * rationWidthHeight + 0.5f) + selection.Left;
+                        onSymY = (int)((float)(i - selection.Left) * rationHeigthWidth + 0.5f) + selection.Top;
                     }
 
                     // Same as the top-left diagonal, but the column is counted back from
                     // rect.Right, which reflects across the other diagonal.
                     if (vAxis == (int)AxisList.Diag2)
                     {
-                        onSymX = (int)((float)j * rationWidthHeight + 0.5f);
-                        onSymY = (int)((float)(rect.Right - i - 1) * rationHeigthWidth + 0.5f);
+                        onSymX = (int)((float)(j - selection.Top) * rationWidthHeight + 0.5f) + selection.Left;
+                        onSymY = (int)((float)(rect.Right - i - 1) * rationHeigthWidth + 0.5f) + selection.Top;
                     }
 
                     // x and y start as the unmoved coordinate. In the Cut and blend modes, each is
