@@ -545,8 +545,8 @@ namespace AnimalEffect{
             double C;
 
 
-            // Coordinates are centred on half the selection's size, while x and y are canvas
-            // coordinates taken from the tile being rendered.
+            // Coordinates are centred on the selection's middle: x and y are canvas coordinates
+            // taken from the tile being rendered, counted here from the selection's corner.
             Rectangle roi = EnvironmentParameters.GetSelection(src.Bounds).GetBoundsInt();
             double width = roi.Right - roi.Left;
             double height = roi.Bottom - roi.Top;
@@ -554,10 +554,10 @@ namespace AnimalEffect{
 
             for (int y = rect.Top; y < rect.Bottom; y++)
             {
-                double Yp = pay * (y - height / 2.0);
+                double Yp = pay * (y - roi.Top - height / 2.0);
                 for (int x = rect.Left; x < rect.Right; x++)
                 {
-                    double Xp1 = pax * (x - width / 2.0);
+                    double Xp1 = pax * (x - roi.Left - width / 2.0);
                     
                     A = 0.0;
                     B = 0.0;
