@@ -27,6 +27,12 @@ namespace Tests
         }
 
         [Fact]
+        public void BottomRightLinesCountBackFromTheSelectionsEdges()
+        {
+            Assert.Equal(0, Plugins.CropDifferences("GridMaker", Plugins.Gradient(200, 150), new Rectangle(37, 23, 101, 81), Plugins.Settings("DrawMode=Bottom_Right")));
+        }
+
+        [Fact]
         public void TopLeftLinesStraddleTheStepOnlyWithIncBrushWidth()
         {
             Surface src = Plugins.Gradient(60, 40);
@@ -80,6 +86,28 @@ namespace Tests
             dot.A = 100;
             Assert.Equal(dot, alpha[30, 30]);
             Assert.Equal(around, alpha[1, 10]);
+        }
+
+        [Fact]
+        public void VariationDrawsSolidDotsSizedByTheSourcesBrightness()
+        {
+            Surface src = new Surface(40, 40);
+            for (int y = 0; y < 40; y++)
+            {
+                for (int x = 0; x < 40; x++)
+                {
+                    src[x, y] = ColorBgra.FromBgr(128, 128, 128);
+                }
+            }
+            Surface dst = Host.Run(Plugins.Load("GridMaker"), src, Plugins.Settings("GridType=Dotter", "Variation=true"));
+
+            // Brightness 0.5 on step 20: centre and radius 6.67, less half the line, so row 7 is drawn from 2 to 12.
+            Assert.Equal(White, dst[1, 7]);
+            for (int x = 2; x <= 12; x++)
+            {
+                Assert.Equal(Black, dst[x, 7]);
+            }
+            Assert.Equal(White, dst[13, 7]);
         }
     }
 }

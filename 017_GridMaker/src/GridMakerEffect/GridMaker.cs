@@ -342,12 +342,12 @@ namespace GridMakerEffect
                         TY = -(int)(CenterY - brushWidth / 2 - gridStepY / 2f);
                         offsetY = -(int)(CenterY - gridStepY / 2f);
                         break;
-                    // Lines are placed by the selection height counted from the image top. Height
-                    // 110, step 20 and width 2 with IncBrushWidth give TY -89, so rows 109 and 110
-                    // and every 20th row before them are drawn.
+                    // Lines are placed back from the selection's bottom edge. Bottom 110, step 20
+                    // and width 2 with IncBrushWidth give TY -89, so rows 109 and 110 and every
+                    // 20th row before them are drawn.
                     case (int)ListMode.Bottom_Right:
-                        TY = -(int)(Height - wBrushWidth - gridStepY);
-                        offsetY = -(Height - gridStepY);
+                        TY = -(int)(select.Bottom - wBrushWidth - gridStepY);
+                        offsetY = -(select.Bottom - gridStepY);
                         break;
                 }
 
@@ -369,8 +369,8 @@ namespace GridMakerEffect
                             offsetX = -(int)(CenterX - gridStepX / 2f);
                             break;
                         case (int)ListMode.Bottom_Right:
-                            TX = -(int)(Width - wBrushWidth - gridStepX);
-                            offsetX = -(Width - gridStepX);
+                            TX = -(int)(select.Right - wBrushWidth - gridStepX);
+                            offsetX = -(select.Right - gridStepX);
 
                             break;
                     }
@@ -485,6 +485,8 @@ namespace GridMakerEffect
                         col1.A = colT.A;
                     }
                     dst[x, y] = col1;
+                    // The rolling average goes on over the source's colours, not the drawn ones.
+                    col1 = src.GetBilinearSample(x, y);
                 }
             }
         }
