@@ -29,6 +29,12 @@ namespace Tests
         }
 
         [Fact]
+        public void OriginShiftsByAFractionOfHalfTheSelection()
+        {
+            Assert.Equal(0, Plugins.CropDifferences("FractalAttractorEffect", Plugins.Gradient(160, 120), new Rectangle(60, 40, 80, 60), Plugins.Settings("center=0.5,0.5")));
+        }
+
+        [Fact]
         public void RainbowModesPermuteTheirWavesByChannelOrder()
         {
             // Details 0: every point escapes at step 0, so each wave starts at its phase 0.

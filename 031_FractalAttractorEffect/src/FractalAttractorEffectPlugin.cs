@@ -574,9 +574,9 @@ namespace FractalAttractorEffect
             for (int i = rect.Top; i < rect.Bottom; i++)
             {
                 // Maps row i to the plane relative to the selection middle; center shifts it by a
-                // fraction of that offset. Example: H = 200, top 0, center 0.5 gives -100 - 50 +
+                // fraction of half the selection. Example: H = 200, top 0, center 0.5 gives -100 - 50 +
                 // i.
-                double Cy0 = -i0Y + -i0Y * center.Second + i * (MaxY - minY) / H;
+                double Cy0 = -i0Y + -(H / 2) * center.Second + i * (MaxY - minY) / H;
                 // A zero coordinate would make sin of zero and a zero divisor below, so it is
                 // nudged off the axis.
                 if (Cy0 == 0)
@@ -585,7 +585,7 @@ namespace FractalAttractorEffect
                 if (IsCancelRequested) return;
                 for (int j = rect.Left; j < rect.Right; j++)
                 {
-                    double Cx0 = -i0X + -i0X * center.First + j * (MaxX - minX) / W;
+                    double Cx0 = -i0X + -(W / 2) * center.First + j * (MaxX - minX) / W;
                     if (Cx0 == 0)
                         Cx0 = 0.01;
                     x0 = Cx0;
