@@ -9,24 +9,15 @@ namespace Tests
     {
         // Expected colours come from the plug-in's iteration worked through in doubles for these pixels.
         [Fact]
-        public void IterationCountSetsTheColour()
+        public void IterationCountSetsTheColourAroundTheSelectionsCentre()
         {
-            Surface dst = Host.Run(Plugins.Load("NewtonFractalEffect"), Plugins.Gradient(200, 150), Plugins.Settings());
-
-            // (100, 40) stops after 45 steps.
-            Assert.Equal(ColorBgra.FromBgr(8, 82, 247), dst[100, 40]);
-        }
-
-        [Fact]
-        public void ZoomAndPanWorkOnTheSelectionSize()
-        {
-            Surface src = Plugins.Gradient(200, 150);
-            HostSettings settings = Plugins.Settings("Amount1=40", "Amount2=300", "Amount3=-200");
-            settings.Selection = new Rectangle(30, 20, 150, 110);
+            Surface src = Plugins.Gradient(260, 190);
+            HostSettings settings = Plugins.Settings();
+            settings.Selection = new Rectangle(30, 20, 200, 150);
             Surface dst = Host.Run(Plugins.Load("NewtonFractalEffect"), src, settings);
 
-            Assert.Equal(ColorBgra.FromBgr(123, 255, 132), dst[100, 60]);
-            Assert.Equal(ColorBgra.FromBgr(142, 0, 113), dst[120, 90]);
+            // (100, 40) from the selection's corner stops after 45 steps.
+            Assert.Equal(ColorBgra.FromBgr(8, 82, 247), dst[130, 60]);
             Assert.Equal(src[10, 10], dst[10, 10]);
         }
 

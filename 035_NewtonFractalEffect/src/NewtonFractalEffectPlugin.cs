@@ -360,20 +360,20 @@ namespace NewtonFractalEffect
 
                 // Squared vertical distance from the selection centre, shifted by the pan divided
                 // by 100. It depends only on y, so it is computed once per row.
-                double tmp = (y - hh / 2 - Amount3 / 100.0);
+                double tmp = (y - rectangle.Top - hh / 2 - Amount3 / 100.0);
                 tmp *= tmp;
 
                 for (int x = rect.Left; x < rect.Right; x++)
                 {
                     ca = src[x, y];
 
-                    // val2 = squared Distance from center of surface
-                    double val2 = (x - hw / 2 - Amount2 / 100.0);
+                    // val2 = squared Distance from center of selection
+                    double val2 = (x - rectangle.Left - hw / 2 - Amount2 / 100.0);
                     val2 *= val2;
 
                     // xx, yy = position of pixels in complex coordinate system
-                    double xx = (x - hw / 2) * 100.0 / (zoom * hw) - Amount2 / 100.0;
-                    double yy = (y - hh / 2) * 100.0 / (zoom * hh) - Amount3 / 100.0;
+                    double xx = (x - rectangle.Left - hw / 2) * 100.0 / (zoom * hw) - Amount2 / 100.0;
+                    double yy = (y - rectangle.Top - hh / 2) * 100.0 / (zoom * hh) - Amount3 / 100.0;
 
                     for (i = 1; i < Amount10; i++)
                     {
@@ -491,7 +491,7 @@ namespace NewtonFractalEffect
 
         private ColorBgra Func(double w, double t)
         {
-            // t is the number of iterations, w is the distance from center of surface
+            // t is the number of iterations, w is the distance from center of selection
             double ph = bgfreq * (ang + (t + w) * Math.PI / 180.0);
 
             return ColorBgra.FromBgr(Int32Util.ClampToByte((int)(128 + Amount4 * Math.Sin(ph))), Int32Util.ClampToByte((int)(128 + Amount4 * Math.Sin(Math.PI / 2 + ph))), Int32Util.ClampToByte((int)(128 + Amount4 * Math.Sin(Math.PI + ph))));
