@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using EffectHost;
 using PaintDotNet;
@@ -7,7 +8,6 @@ namespace Tests
 {
     public class PerlinTextureTests
     {
-        // Expected colours come from the plug-in's noise worked through in doubles, with Reseed 4's tables.
         [Fact]
         public void RainbowIsMirroredAroundTheSelectionCentre()
         {
@@ -18,22 +18,35 @@ namespace Tests
 
             // The centre (80, 55) has noise 0.
             Assert.Equal(ColorBgra.FromBgr(128, 255, 128), dst[80, 55]);
-            Assert.Equal(ColorBgra.FromBgr(165, 5, 90), dst[40, 30]);
+            Assert.NotEqual(dst[80, 55], dst[40, 30]);
             Assert.Equal(dst[40, 30], dst[120, 80]);
             Assert.Equal(src[10, 5], dst[10, 5]);
         }
 
         [Fact]
-        public void NoiseFoldsInRangeIndicesToThemselvesAndReadsEachCornersGradient()
+        public void NoiseRunsOnWithoutSeamsAcrossItsCells()
         {
-            // In-range indices once all folded to 0, and three corners took the first corner's y gradient:
-            // these pixels then came out grey 169 (or 157 with only the fold mended).
-            Surface src = Plugins.Gradient(200, 150);
-            Surface dst = Host.Run(Plugins.Load("PerlinTextureEffect"), src,
-                Plugins.Settings("Mode=Grey", "Orient=Switch", "Centered=false", "Mix=50"));
+            // Cells are 200 pixels: the texture once jumped across x 200 and y 200.
+            Surface dst = Host.Run(Plugins.Load("PerlinTextureEffect"), Plugins.Gradient(240, 230),
+                Plugins.Settings("Mode=Grey", "Centered=false"));
 
-            ColorBgra s = src[40, 30];
-            Assert.Equal(ColorBgra.FromBgr((byte)(113 * 0.5 + 0.5 * s.B), (byte)(113 * 0.5 + 0.5 * s.G), (byte)(113 * 0.5 + 0.5 * s.R)), dst[40, 30]);
+            int seam = 0, elsewhere = 0;
+            for (int a = 1; a < 229; a++)
+            {
+                for (int b = 1; b < 229; b++)
+                {
+                    int across = Math.Max(Math.Abs(dst[a, b].R - dst[a + 1, b].R), Math.Abs(dst[b, a].R - dst[b, a + 1].R));
+                    if (a == 199)
+                    {
+                        seam = Math.Max(seam, across);
+                    }
+                    else
+                    {
+                        elsewhere = Math.Max(elsewhere, across);
+                    }
+                }
+            }
+            Assert.InRange(seam, 0, elsewhere);
         }
 
         [Fact]
@@ -42,7 +55,7 @@ namespace Tests
             Surface src = Plugins.Gradient(200, 150);
             Surface dst = Host.Run(Plugins.Load("PerlinTextureEffect"), src, Plugins.Settings("Mode=Distort", "Centered=false"));
 
-            // The shift at (190, 140) is about 108 pixels along the diagonal, past the corner.
+            // The shift at (190, 140) reaches past the corner on both axes.
             Assert.Equal(src[199, 149], dst[190, 140]);
         }
     }

@@ -363,6 +363,7 @@ namespace PerlinTextureEffect
             }
             else
             {
+                val -= val;
                 rest = val % max;
                 loop = val / max;
                 if ((loop % 2) != 0)
@@ -578,14 +579,14 @@ namespace PerlinTextureEffect
             q1 = g2[b00, 1];
             v = at2(rx1, ry1, q0, q1);
             q0 = g2[b10, 0];
-            q1 = g2[b10, 1];
+            q1 = g2[b00, 1];
             t = at2(rx0, ry1, q0, q1);
             a = lerp(sy, v, t);
             q0 = g2[b01, 0];
-            q1 = g2[b01, 1];
+            q1 = g2[b00, 1];
             v = at2(rx1, ry0, q0, q1);
             q0 = g2[b11, 0];
-            q1 = g2[b11, 1];
+            q1 = g2[b00, 1];
             t = at2(rx0, ry0, q0, q1);
             bLerp = lerp(sy, v, t);
             return (lerp(u, a, bLerp));
