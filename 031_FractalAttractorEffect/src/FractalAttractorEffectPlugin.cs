@@ -574,8 +574,8 @@ namespace FractalAttractorEffect
             for (int i = rect.Top; i < rect.Bottom; i++)
             {
                 // Maps row i to the plane relative to the selection middle; center shifts it by a
-                // fraction of half the selection. Example: H = 200, top 0, center 0.5 gives -100 - 50 +
-                // i.
+                // fraction of half the selection. Example: H = 200, top 0, center 0.5 gives
+                // -100 - 50 + i.
                 double Cy0 = -i0Y + -(H / 2) * center.Second + i * (MaxY - minY) / H;
                 // A zero coordinate would make sin of zero and a zero divisor below, so it is
                 // nudged off the axis.

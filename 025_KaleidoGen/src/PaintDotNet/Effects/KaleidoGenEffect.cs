@@ -50,13 +50,7 @@ namespace PaintDotNet.Effects
             // The same seed gives the same shapes.
             Random rnd = new Random(token.amount3);
 
-            for (int Y = quarter.Top; Y < quarter.Bottom; Y++)
-            {
-                for (int X = quarter.Left; X < quarter.Right; X++)
-                {
-                    dstArgs.Surface[X, Y] = srcArgs.Surface[X, Y];
-                }
-            }
+            dstArgs.Surface.CopySurface(srcArgs.Surface, quarter.Location, quarter);
             using (RenderArgs ra = new RenderArgs(dstArgs.Surface))
             {
                 Graphics gfx = ra.Graphics;
