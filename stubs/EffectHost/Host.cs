@@ -79,6 +79,10 @@ namespace EffectHost
         public static void Prepare(Effect effect, Surface source, HostSettings settings)
         {
             Rectangle selection = Rectangle.Intersect(settings.Selection ?? source.Bounds, source.Bounds);
+            if (selection.Width <= 0 || selection.Height <= 0)
+            {
+                throw new ArgumentException($"the selection {settings.Selection} holds no pixel of the {source.Width}x{source.Height} picture");
+            }
             effect.EnvironmentParameters = new EffectEnvironmentParameters(settings.PrimaryColor, settings.SecondaryColor,
                 settings.BrushWidth, source, new PdnRegion(selection));
             EffectServices services = new EffectServices();
@@ -139,6 +143,10 @@ namespace EffectHost
                         return bool.Parse(text);
                     case DoubleVectorProperty _:
                         string[] xy = text.Split(',');
+                        if (xy.Length != 2)
+                        {
+                            throw new FormatException();
+                        }
                         return Pair.Create(double.Parse(xy[0], CultureInfo.InvariantCulture), double.Parse(xy[1], CultureInfo.InvariantCulture));
                     case StaticListChoiceProperty choice:
                         return choice.ValueChoices.FirstOrDefault(c => ChoiceName(c) == text)
@@ -147,7 +155,7 @@ namespace EffectHost
                         return text;
                 }
             }
-            catch (FormatException)
+            catch (Exception ex) when (ex is FormatException || ex is OverflowException)
             {
                 throw new ArgumentException($"{text} is not a value for {property.Name}");
             }

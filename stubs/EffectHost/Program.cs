@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using PaintDotNet;
 using PaintDotNet.Effects;
@@ -19,6 +20,11 @@ namespace EffectHost
             if (args.Length != 1 && args.Length < 3)
             {
                 Console.Error.WriteLine(Usage);
+                return 2;
+            }
+            if (!File.Exists(args[0]))
+            {
+                Console.Error.WriteLine($"{args[0]}: no such file");
                 return 2;
             }
             List<Effect> effects = Host.LoadEffects(args[0]);
@@ -62,23 +68,34 @@ namespace EffectHost
             {
                 int eq = arg.IndexOf('=');
                 string name = eq < 0 ? arg : arg.Substring(0, eq), value = eq < 0 ? "" : arg.Substring(eq + 1);
-                switch (name)
+                try
                 {
-                    case "--primary": settings.PrimaryColor = ParseColor(value); break;
-                    case "--secondary": settings.SecondaryColor = ParseColor(value); break;
-                    case "--brush": settings.BrushWidth = float.Parse(value, CultureInfo.InvariantCulture); break;
-                    case "--dialog": settings.ShowDialog = true; break;
-                    case "--selection":
-                        int[] r = value.Split(',').Select(int.Parse).ToArray();
-                        settings.Selection = new Rectangle(r[0], r[1], r[2], r[3]);
-                        break;
-                    default:
-                        if (eq < 0 || name.StartsWith("--"))
-                        {
-                            throw new ArgumentException($"unknown option {arg}\n{Usage}");
-                        }
-                        settings.Values.Add(new KeyValuePair<string, string>(name, value));
-                        break;
+                    switch (name)
+                    {
+                        case "--primary": settings.PrimaryColor = ParseColor(value); break;
+                        case "--secondary": settings.SecondaryColor = ParseColor(value); break;
+                        case "--brush": settings.BrushWidth = float.Parse(value, CultureInfo.InvariantCulture); break;
+                        case "--dialog": settings.ShowDialog = true; break;
+                        case "--selection":
+                            int[] r = value.Split(',').Select(int.Parse).ToArray();
+                            if (r.Length != 4)
+                            {
+                                throw new FormatException();
+                            }
+                            settings.Selection = new Rectangle(r[0], r[1], r[2], r[3]);
+                            break;
+                        default:
+                            if (eq < 0 || name.StartsWith("--"))
+                            {
+                                throw new ArgumentException($"unknown option {arg}\n{Usage}");
+                            }
+                            settings.Values.Add(new KeyValuePair<string, string>(name, value));
+                            break;
+                    }
+                }
+                catch (Exception ex) when (ex is FormatException || ex is OverflowException)
+                {
+                    throw new ArgumentException($"{value} is not a value for {name}");
                 }
             }
             return settings;
