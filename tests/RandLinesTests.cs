@@ -64,7 +64,7 @@ namespace Tests
             List<Point> changed = ChangedPixels(new Rectangle(0, 0, 200, 150), out Surface dst, "ColorMode=GradPrimR");
 
             Assert.NotEmpty(changed);
-            Assert.All(changed, p => Assert.True(dst[p.X, p.Y].G == dst[p.X, p.Y].B && dst[p.X, p.Y].R >= dst[p.X, p.Y].G, dst[p.X, p.Y].ToString()));
+            Assert.All(changed, p => Assert.True(dst[p.X, p.Y].G == dst[p.X, p.Y].B && dst[p.X, p.Y].R >= dst[p.X, p.Y].G));
             Assert.True(changed.Select(p => dst[p.X, p.Y]).Distinct().Count() > 1);
         }
     }

@@ -33,7 +33,7 @@ namespace Tests
             {
                 for (int x = 8; x < 56; x++)
                 {
-                    Assert.True(plain[x, y] == red || plain[x, y] == src[x, y], $"({x}, {y}) is {plain[x, y]}");
+                    Assert.True(plain[x, y] == red || plain[x, y] == src[x, y], $"({x}, {y}) is {plain[x, y].Bgra:X8}");
                 }
             }
         }

@@ -14,7 +14,6 @@ namespace PaintDotNet.Effects
     [Flags]
     public enum EffectFlags
     {
-        None = 0,
         Configurable = 1
     }
 
@@ -65,12 +64,10 @@ namespace PaintDotNet.Effects
         public Effect(string name, Image image, string subMenuName, EffectFlags flags)
         {
             Name = name;
-            Image = image;
             SubMenuName = subMenuName;
         }
 
         public string Name { get; }
-        public Image Image { get; }
         public string SubMenuName { get; }
 
         public EffectEnvironmentParameters EnvironmentParameters { get; set; }

@@ -75,7 +75,7 @@ namespace PaintDotNet.IndirectUI
         /// <summary>Any value for any name, as the host's controls take what they understand.</summary>
         public Dictionary<ControlInfoPropertyNames, object> ControlProperties { get; } = new Dictionary<ControlInfoPropertyNames, object>();
 
-        public List<KeyValuePair<object, string>> ValueDisplayNames { get; } = new List<KeyValuePair<object, string>>();
+        private List<KeyValuePair<object, string>> ValueDisplayNames { get; } = new List<KeyValuePair<object, string>>();
 
         public void SetValueDisplayName(object value, string displayName)
         {

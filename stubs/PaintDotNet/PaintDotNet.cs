@@ -110,14 +110,12 @@ namespace PaintDotNet
         public override bool Equals(object obj) => obj is ColorBgra c && c.Bgra == Bgra;
 
         public override int GetHashCode() => (int)Bgra;
-
-        public override string ToString() => $"B={B} G={G} R={R} A={A}";
     }
 
     /// <summary>BGRA pixels in unmanaged memory, rows contiguous, that a Bitmap can alias.</summary>
-    public sealed unsafe class Surface : IDisposable
+    public sealed unsafe class Surface
     {
-        private IntPtr scan0;
+        private readonly IntPtr scan0;
 
         public Surface(int width, int height)
         {
@@ -132,7 +130,7 @@ namespace PaintDotNet
 
         public int Width { get; }
         public int Height { get; }
-        public int Stride => Width * 4;
+        internal int Stride => Width * 4;
         public Rectangle Bounds => new Rectangle(0, 0, Width, Height);
 
         public ColorBgra this[int x, int y]
@@ -243,15 +241,6 @@ namespace PaintDotNet
             bounds.Intersect(Bounds);
             return new Bitmap(bounds.Width, bounds.Height, Stride, PixelFormat.Format32bppArgb, (IntPtr)GetPointAddressUnchecked(bounds.X, bounds.Y));
         }
-
-        public void Dispose()
-        {
-            if (scan0 != IntPtr.Zero)
-            {
-                Marshal.FreeHGlobal(scan0);
-                scan0 = IntPtr.Zero;
-            }
-        }
     }
 
     /// <summary>The selection; the example host only makes rectangular ones.</summary>
@@ -334,14 +323,11 @@ namespace PaintDotNet
 
     public sealed class ImageResource
     {
-        private ImageResource(Image image)
+        private ImageResource()
         {
-            Image = image;
         }
 
-        public Image Image { get; }
-
-        public static ImageResource FromImage(Image image) => new ImageResource(image);
+        public static ImageResource FromImage(Image image) => new ImageResource();
     }
 
     /// <summary>The host's theme renderer for tool strips; here a plain renderer.</summary>

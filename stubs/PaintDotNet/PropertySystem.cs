@@ -133,7 +133,7 @@ namespace PaintDotNet.PropertySystem
             MaxLength = maxLength;
         }
 
-        public int MaxLength { get; }
+        private int MaxLength { get; }
 
         protected override object Validate(object newValue)
         {
