@@ -15,9 +15,10 @@ namespace Tests
             settings.Selection = new Rectangle(4, 2, 56, 44);
             Surface dst = Host.Run(Plugins.Load("ChangeExtremeColorsEffect"), src, settings);
 
-            ColorBgra dark = src[5, 3], light = src[58, 44], middle = src[32, 24];
-            Assert.True((dark.R + dark.G + dark.B) / 3 <= 40);
-            Assert.Equal(ColorBgra.FromBgr(0, 0, 0), dst[5, 3]);
+            // The dark pixel's mean is under the limit, its green over it: linked, all three channels fall.
+            ColorBgra dark = src[5, 10], light = src[58, 44], middle = src[32, 24];
+            Assert.True((dark.R + dark.G + dark.B) / 3 <= 40 && dark.G > 40);
+            Assert.Equal(ColorBgra.FromBgr(0, 0, 0), dst[5, 10]);
             Assert.Equal(ColorBgra.FromBgr((byte)(light.B + 50 > 255 ? 255 : light.B + 50), 255, 255), dst[58, 44]);
             Assert.Equal(middle, dst[32, 24]);
             Assert.Equal(src[1, 1], dst[1, 1]);

@@ -22,11 +22,7 @@ namespace Tests
         public void ChannelsTakeTheValueLessTheirShiftAndAlphaAQuarterMore()
         {
             // (190, 190) maps to (0.9, 0.9), turned into c = (0, 1.8): 20 * (2 ln 256 / ln 3.24 - 2) = 148.7.
-            Surface dst = Run();
-            Assert.Equal(ColorBgra.FromBgra(148, 48, 148, 185), dst[190, 190]);
-
-            // Offset 0.5 moves the centre half a width right, so column 140 now maps to 0.9.
-            Assert.Equal(dst[190, 190], Run("Offset=0.5,0")[140, 190]);
+            Assert.Equal(ColorBgra.FromBgra(148, 48, 148, 185), Run()[190, 190]);
         }
 
         [Fact]

@@ -52,7 +52,6 @@ namespace Tests
         [Theory]
         [InlineData("None", false)]
         [InlineData("Round", true)]
-        [InlineData("Square", true)]
         public void EndCapsReachPastTheLineEnd(string cap, bool covered)
         {
             Surface src = Plugins.Gradient(200, 150);

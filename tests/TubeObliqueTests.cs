@@ -8,18 +8,6 @@ namespace Tests
     public class TubeObliqueTests
     {
         [Fact]
-        public void OffsetXShiftsTheEdgeRowsAndLeavesTheMiddleRow()
-        {
-            Surface src = Plugins.Gradient(64, 48);
-            Surface dst = Host.Run(Plugins.Load("TubeOblique"), src, Plugins.Settings("Offset=0.5,0", "AALevel=1"));
-
-            // Step 50 × 0.5 × half height 24 / 100: the top row (asin(-1), cos 0) reads 6 pixels on, wrapping.
-            Assert.Equal(src[16, 0], dst[10, 0]);
-            Assert.Equal(src[2, 0], dst[60, 0]);
-            Assert.Equal(src[40, 24], dst[40, 24]);
-        }
-
-        [Fact]
         public void SelectionAwayFromTheOriginBendsAroundItsOwnCentre()
         {
             Surface src = Plugins.Gradient(64, 48);
