@@ -447,6 +447,8 @@ namespace LightRaysEffect
 
 			double rr = (RotationAngle * Math.PI) / 180;
 
+			lock (DstArgs.Graphics)
+			{
 			if (!Init)
 			{
 				Init = true;
@@ -560,6 +562,7 @@ namespace LightRaysEffect
 					j1 = j2;
 				}
 			}
+			}
 
 			// OnRender can run on several threads, each with its own set of ROIs. The lock keeps
 			// them from drawing into the destination surface at the same time.
@@ -594,9 +597,12 @@ namespace LightRaysEffect
 						break;
 				}
 
-				// All rays are drawn in every call, but clipping to the selection bounds keeps
-				// drawing out of pixels outside the selection's bounding box.
-				h.Clip = new Region(ROI);
+				// All rays are drawn in every call, but clipping to this call's ROIs keeps
+				// drawing out of pixels that other calls render.
+				Region clipRegion = new Region();
+				clipRegion.MakeEmpty();
+				for (int r = startIndex; r < startIndex + length; r++) clipRegion.Union(rois[r]);
+				h.Clip = clipRegion;
 
 				for (int ii = 1; ii <= n; ii++)
 				{
@@ -663,17 +669,17 @@ namespace LightRaysEffect
 						}
 						else
 						{
-							// The gradient axis lies along angle a0*ii through the centre. It uses
+							// The gradient axis lies along angle a0*ii+rr through the centre. It uses
 							// the mean radius grown by half the random factor, not the ray's own
 							// randomised radii.
 							double re3 = re * (1d + RandomCoef * 0.5);
 							double ri3 = ri * (1d + RandomCoef * 0.5);
 
-							p1 = re3 * RatioOfTheGradients * Math.Cos(a0 * ii) + O1;
-							p2 = re3 * RatioOfTheGradients * Math.Sin(a0 * ii) + O2;
+							p1 = re3 * RatioOfTheGradients * Math.Cos(a0 * ii + rr) + O1;
+							p2 = re3 * RatioOfTheGradients * Math.Sin(a0 * ii + rr) + O2;
 
-							p3 = ri3 * RatioOfTheGradients * Math.Cos(a0 * ii) + O1;
-							p4 = ri3 * RatioOfTheGradients * Math.Sin(a0 * ii) + O2;
+							p3 = ri3 * RatioOfTheGradients * Math.Cos(a0 * ii + rr) + O1;
+							p4 = ri3 * RatioOfTheGradients * Math.Sin(a0 * ii + rr) + O2;
 						}
 
 						var Q5 = new PointF((float)p1, (float)p2);
