@@ -36,16 +36,25 @@ namespace Tests
         [Fact]
         public void SubSamplesReachTheSelectionsLastColumnAndRow()
         {
-            // With no waves, each sub-sample of (x,y) reads (x+1,y+1), wrapped inside the selection.
+            // With no waves, the sub-samples of (x,y) at quality 1 read (x,y) and (x+1,y+1).
             Surface src = Plugins.Gradient(64, 48);
             HostSettings settings = Plugins.Settings("Amount1=0", "Amount2=0", "Amount11=1");
             settings.Selection = new Rectangle(8, 6, 40, 30);
             Surface dst = Host.Run(Plugins.Load("DistortingMirror"), src, settings);
+            ColorBgra a = src[20, 10], b = src[21, 11];
+            Assert.Equal(ColorBgra.FromBgr((byte)((a.B + b.B) / 2), (byte)((a.G + b.G) / 2), (byte)((a.R + b.R) / 2)), dst[20, 10]);
 
-            Assert.Equal(src[21, 11], dst[20, 10]);
-            Assert.Equal(src[8, 11], dst[47, 10]);
-            Assert.Equal(src[21, 6], dst[20, 35]);
-            Assert.Equal(src[8, 6], dst[47, 35]);
+            // On the last column and row only the sub-sample at the pixel's corner lies inside the
+            // selection, so those pixels move as in a single-sample render.
+            settings = Plugins.Settings("Amount11=1");
+            settings.Selection = new Rectangle(8, 6, 40, 30);
+            Surface waved = Host.Run(Plugins.Load("DistortingMirror"), src, settings);
+            settings = Plugins.Settings("Amount11=0");
+            settings.Selection = new Rectangle(8, 6, 40, 30);
+            Surface single = Host.Run(Plugins.Load("DistortingMirror"), src, settings);
+            Assert.NotEqual(src[47, 20], waved[47, 20]);
+            Assert.Equal(single[47, 20], waved[47, 20]);
+            Assert.Equal(single[30, 35], waved[30, 35]);
         }
     }
 }

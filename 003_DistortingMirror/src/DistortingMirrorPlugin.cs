@@ -430,11 +430,11 @@ namespace DistortingMirror
 						ColBgra = src[x3, y2];
 						foreach (PointF offset in array)
 						{
-							float dx = (float)(offset.X + x3 + 0.5);
-							float dy = (float)(offset.Y + y2 + 0.5);
-							// Subsamples past the selection's outer edges are dropped, so edge
+							float dx = (float)(offset.X + x3);
+							float dy = (float)(offset.Y + y2);
+							// Subsamples past the selection's inclusive edges are dropped, so edge
 							// pixels average fewer samples.
-							if (dx < x_Left || dx > x_Right + 1 || dy < y_Top || dy > y_Bottom + 1) continue;
+							if (dx < x_Left || dx > x_Right || dy < y_Top || dy > y_Bottom) continue;
 							count++;
 							if (vari_x != 0f && Amount7)
 							{
