@@ -346,7 +346,7 @@ namespace RosacesEffect
             float x0, y0, xi, yi;
             float xP, yP;
             double q1 = 0;
-            double RadiusScale = vA / vQ;
+            double RadiusScale = vQ != 0 ? vA / vQ : vA;
             // Starting the extents at 1 rather than 0 keeps the fit ratios finite when every point
             // lies within 1 pixel of the centre.
             double mwx = 1;
