@@ -208,11 +208,14 @@ namespace XYCoordsEffect
                 {
                     var roi_i = rois[i];
 
-                    Graphics g = new RenderArgs(src_surface).Graphics;
+                    using (RenderArgs ra = new RenderArgs(src_surface))
+                    using (Graphics g = ra.Graphics)
+                    using (Region clip = new Region(roi_i))
+                    {
                     g.SmoothingMode = SmoothingMode.AntiAlias;
                     // Each band's Graphics is clipped to that band, so a label that crosses a band
                     // edge is drawn in pieces by each band, with no overlap.
-                    g.Clip = new Region(roi_i);
+                    g.Clip = clip;
 
                     // Copy OuterSource to OuterDest
                     for (int y = roi_i.Top; y < roi_i.Bottom; y++)
@@ -282,6 +285,7 @@ namespace XYCoordsEffect
                                 g.DrawString(sb, sfont, pbrush, lb); // primary color
                             }
                         }
+                    }
                     }
                 } // loop
             }
