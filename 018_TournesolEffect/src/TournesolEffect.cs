@@ -434,6 +434,7 @@ namespace TournesolEffect
 					if( t < StartingColor ) {
 						t = NumberOfColors+StartingColor-1;
 					}
+					PrimaryBrush.Dispose();
 					PrimaryBrush = new SolidBrush(Color.FromArgb(Alpha,LectureCouleur1.R,LectureCouleur1.G,LectureCouleur1.B));					
 					// With a secondary colour each seed pair takes two palette steps, so primary
 					// and secondary fills alternate through the chosen range.
@@ -443,6 +444,7 @@ namespace TournesolEffect
 						if( t < StartingColor ) {
 							t = NumberOfColors+StartingColor-1;
 						}
+						SecondaryBrush.Dispose();
 						SecondaryBrush = new SolidBrush(Color.FromArgb(Alpha,LectureCouleur2.R,LectureCouleur2.G,LectureCouleur2.B));
 					}
 					else {
