@@ -121,7 +121,8 @@ namespace HexaGrid
 		// Initialize controls with token values
 		protected override void InitDialogFromToken(EffectConfigToken effectToken) {
 			// cast effect token in right type (will always be right)
-			EffectPluginConfigToken token = (EffectPluginConfigToken) effectToken;
+			// A copy is read, as the change handlers below rebuild the live token from the dialog.
+			EffectPluginConfigToken token = (EffectPluginConfigToken) effectToken.Clone();
 
 			// Put token values in control fiels
             Color1 = token.Color1;
@@ -157,6 +158,7 @@ namespace HexaGrid
             // Set last. When linked, its handler copies the horizontal size into the vertical one,
             // and both sizes have to be loaded first.
             cbSize.Checked = token.SizeLink;
+            this.FinishTokenUpdate();
 
         }
 
