@@ -121,7 +121,7 @@ namespace PaintDotNet.Effects
 
         protected override void InitDialogFromToken(EffectConfigToken effectToken)
         {
-            KaleidoGenConfigToken token = (KaleidoGenConfigToken)effectToken;
+            KaleidoGenConfigToken token = (KaleidoGenConfigToken)effectToken.Clone();
             // Each value must lie in its control's Minimum to Maximum range (amount1 1 to 50,
             // amount2, 4 and 5 1 to 1000, amount3 1 to 100000, amount6 0 to 255, amount7 1 to
             // 300), or the Value setter throws ArgumentOutOfRangeException.
@@ -150,6 +150,7 @@ namespace PaintDotNet.Effects
             if (token.shapes == 3){this.radioButton3.Checked = true;}
             if (token.shapes == 4){this.radioButton4.Checked = true;}
             if (token.shapes == 5){this.radioButton5.Checked = true;}
+            FinishTokenUpdate();
         }
 
         /// <summary>
