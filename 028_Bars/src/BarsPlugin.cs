@@ -126,15 +126,16 @@ namespace Bars
         public static Random Rand = new Random();
         private bool Init;
         private int randgen;
+        private readonly object randLock = new object();
 
         protected override PropertyCollection OnCreatePropertyCollection()
         {
             // The width default comes from the current brush width and the transparency default
-            // from the primary color's alpha. Both are clamped by the property ranges.
+            // from the primary color's alpha. Both are kept within the property ranges.
             var props = new List<Property>
             {
                 StaticListChoiceProperty.CreateForEnum(PropertyNames.Choice, ChoiceList.Bottom, false),
-                new Int32Property(PropertyNames.Width, (int)EnvironmentParameters.BrushWidth, 1, 200),
+                new Int32Property(PropertyNames.Width, Math.Max(1, Math.Min(200, (int)EnvironmentParameters.BrushWidth)), 1, 200),
                 new DoubleProperty(PropertyNames.LengthPC, 50, 0, 100),
                 new DoubleProperty(PropertyNames.LengthSC, 50, 0, 100),
                 new Int32Property(PropertyNames.Transp, EnvironmentParameters.PrimaryColor.A, 0, 255),
@@ -277,11 +278,14 @@ namespace Bars
             if (!Init || randgen == 0)
             {
                 var time = new Random();
-                if (randgen == 0)
+                lock (randLock)
                 {
-                    // The thread hash and the clock only pick the generator seed. After that,
-                    // randgen stays fixed until the seed property changes.
-                    randgen = time.Next(1 + Math.Abs((Thread.CurrentThread.GetHashCode() ^ (int)(DateTime.Now).Ticks)));
+                    if (randgen == 0)
+                    {
+                        // The thread hash and the clock only pick the generator seed. After that,
+                        // randgen stays fixed until the seed property changes.
+                        randgen = time.Next(1 + Math.Abs((Thread.CurrentThread.GetHashCode() ^ (int)(DateTime.Now).Ticks)));
+                    }
                 }
                 Rand = new Random(randgen);
                 Init = false;

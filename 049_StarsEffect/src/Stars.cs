@@ -207,7 +207,7 @@ namespace StarsEffect
 				props.Add(new BooleanProperty(PropertyNames.AntiAlias, true));
 				// Anti-Aliasing.
 				
-				props.Add(new Int32Property(PropertyNames.BWidth, (int)EnvironmentParameters.BrushWidth, 1, 500));
+				props.Add(new Int32Property(PropertyNames.BWidth, Math.Max(1, Math.Min(500, (int)EnvironmentParameters.BrushWidth)), 1, 500));
 				// Brush width.
 				
 				props.Add(new Int32Property(PropertyNames.Transp1, PrimaryColorBgra.A, 0, 255));

@@ -178,7 +178,7 @@ namespace RosacesEffect
             // editor's current alpha when the dialog opens.
             props.Add(new Int32Property(PropertyNames.Transp, (int)EnvironmentParameters.PrimaryColor.A,0,255));
             // Default line width follows the editor's current brush width.
-            props.Add(new Int32Property(PropertyNames.BWidth, (int)EnvironmentParameters.BrushWidth, 1, 500));
+            props.Add(new Int32Property(PropertyNames.BWidth, Math.Max(1, Math.Min(500, (int)EnvironmentParameters.BrushWidth)), 1, 500));
             props.Add(new BooleanProperty(PropertyNames.Fit, true));
             props.Add(new BooleanProperty(PropertyNames.FitBW, true));
             props.Add(new BooleanProperty(PropertyNames.AntiA, true));

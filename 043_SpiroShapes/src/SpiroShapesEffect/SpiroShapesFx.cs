@@ -164,7 +164,7 @@ namespace SpiroShapesEffect
             // Opacity defaults to the primary colour's alpha; the brush-width default is truncated
             // to an int.
             props.Add(new Int32Property(PropertyNames.Transp, EnvironmentParameters.PrimaryColor.A, 0, 255));
-            props.Add(new Int32Property(PropertyNames.BWidth, (int)EnvironmentParameters.BrushWidth, 1, 500));
+            props.Add(new Int32Property(PropertyNames.BWidth, Math.Max(1, Math.Min(500, (int)EnvironmentParameters.BrushWidth)), 1, 500));
             props.Add(new BooleanProperty(PropertyNames.AntiA, true));
 
             return new PropertyCollection(props);
