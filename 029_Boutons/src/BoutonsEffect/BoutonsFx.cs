@@ -134,8 +134,8 @@ namespace BoutonsEffect
             items1 = new List<FontFamily>();
             List<Property> props = new List<Property>();
             props.Add(new StringProperty(PropertyNames.textBox, "C"));
-            // typeFaces starts as the full family array and is then compacted in place, so entries
-            // past count1 keep their old families.
+            // typeFaces starts as the full family array, is compacted in place, and is then
+            // trimmed to the count1 kept families.
             FontFamily[] typeFaces = new System.Drawing.Text.InstalledFontCollection().Families;
             System.Drawing.Text.InstalledFontCollection installedFontCollection1 = new System.Drawing.Text.InstalledFontCollection();
 
@@ -154,6 +154,7 @@ namespace BoutonsEffect
                     count1++;
                 }
             }
+            Array.Resize(ref typeFaces, count1);
 
             // The variable names are swapped on purpose. The fill and outline default to the
             // palette's primary colour, and the text defaults to the secondary colour.
