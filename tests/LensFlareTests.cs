@@ -50,13 +50,15 @@ namespace Tests
         [Fact]
         public void BlurWeighsNeighboursSixteenThirtyTwoSixteen()
         {
-            // Blur 1 over a lone white pixel, nothing drawn: above it 32·16·255/4096, diagonally 16·16·255/4096.
+            // Blur 1 over a lone white pixel, nothing drawn: above and below it 32·16·255/4096, diagonally
+            // 16·16·255/4096.
             Surface src = Picture(20, 20, new Point(10, 10));
             Effect effect = Plugins.Load("LensFlare");
             Host.Prepare(effect, src, new HostSettings());
             Surface dst = Host.Render(effect, Token(effect, ("Tbluramnt", 1)), src);
 
             Assert.Equal(ColorBgra.FromBgr(31, 31, 31), dst[10, 9]);
+            Assert.Equal(ColorBgra.FromBgr(31, 31, 31), dst[10, 11]);
             Assert.Equal(ColorBgra.FromBgr(15, 15, 15), dst[9, 9]);
             Assert.Equal(ColorBgra.FromBgr(0, 0, 0), dst[10, 7]);
         }

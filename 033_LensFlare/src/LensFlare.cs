@@ -379,7 +379,10 @@ namespace LensFlare
             // of it.
             if (tBlurAmnt > 0)
             {
-                RenderBlur(dstArgs.Surface, dstArgs.Surface);
+                using (Surface blurSrc = dstArgs.Surface.Clone())
+                {
+                    RenderBlur(dstArgs.Surface, blurSrc);
+                }
             }
 
             base.OnSetRenderInfo(parameters, dstArgs, srcArgs);

@@ -113,9 +113,9 @@ namespace PaintDotNet
     }
 
     /// <summary>BGRA pixels in unmanaged memory, rows contiguous, that a Bitmap can alias.</summary>
-    public sealed unsafe class Surface
+    public sealed unsafe class Surface : IDisposable
     {
-        private readonly IntPtr scan0;
+        private IntPtr scan0;
 
         public Surface(int width, int height)
         {
@@ -215,6 +215,13 @@ namespace PaintDotNet
                 Channel(c00.R, c10.R, c01.R, c11.R), (byte)Math.Round(a));
         }
 
+        public Surface Clone()
+        {
+            Surface copy = new Surface(Width, Height);
+            copy.CopySurface(this);
+            return copy;
+        }
+
         public void CopySurface(Surface source) => CopySurface(source, Point.Empty, source.Bounds);
 
         public void CopySurface(Surface source, Point dstOffset, Rectangle sourceRoi)
@@ -240,6 +247,15 @@ namespace PaintDotNet
         {
             bounds.Intersect(Bounds);
             return new Bitmap(bounds.Width, bounds.Height, Stride, PixelFormat.Format32bppArgb, (IntPtr)GetPointAddressUnchecked(bounds.X, bounds.Y));
+        }
+
+        public void Dispose()
+        {
+            if (scan0 != IntPtr.Zero)
+            {
+                Marshal.FreeHGlobal(scan0);
+                scan0 = IntPtr.Zero;
+            }
         }
     }
 
