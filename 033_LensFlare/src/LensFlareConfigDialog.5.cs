@@ -139,6 +139,11 @@ namespace LensFlare
                     System.Windows.Forms.MessageBox.Show(this, ex.Message, this.Text,
                         MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
+                catch (UnauthorizedAccessException ue)
+                {
+                    System.Windows.Forms.MessageBox.Show(this, ue.Message, this.Text,
+                        MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                }
                 catch (InvalidOperationException ie)
                 {
                     // Get the nested exception if it exists.
@@ -171,7 +176,8 @@ namespace LensFlare
                         System.Xml.Serialization.XmlSerializer ser =
                           new System.Xml.Serialization.XmlSerializer(typeof(LensFlareConfigToken));
                         // The token must be a LensFlareConfigToken at this point, or the cast
-                        // throws. Only IOException is caught around this call.
+                        // throws. Only IOException and UnauthorizedAccessException are caught
+                        // around this call.
                         ser.Serialize(output, (LensFlareConfigToken)this.theEffectToken);
                     }
 
@@ -179,6 +185,11 @@ namespace LensFlare
                 catch (System.IO.IOException ex)
                 {
                     System.Windows.Forms.MessageBox.Show(this, ex.Message, this.Text,
+                        MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                }
+                catch (UnauthorizedAccessException ue)
+                {
+                    System.Windows.Forms.MessageBox.Show(this, ue.Message, this.Text,
                         MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
             }
