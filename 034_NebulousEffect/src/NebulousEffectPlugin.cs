@@ -244,7 +244,7 @@ namespace NebulousEffect
 
             configUI.SetPropertyControlValue(PropertyNames.Zoom, ControlInfoPropertyNames.SliderSmallChangeY, 1d);
             configUI.SetPropertyControlValue(PropertyNames.Zoom, ControlInfoPropertyNames.SliderSmallChangeX, 0.1d);
-            configUI.SetPropertyControlValue(PropertyNames.Zoom, ControlInfoPropertyNames.SliderShowTickMarks, 0.5d);
+            configUI.SetPropertyControlValue(PropertyNames.Zoom, ControlInfoPropertyNames.SliderShowTickMarks, true);
             configUI.SetPropertyControlValue(PropertyNames.Zoom, ControlInfoPropertyNames.UpDownIncrement, 1);
 
             return configUI;
