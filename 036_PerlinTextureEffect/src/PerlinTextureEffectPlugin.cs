@@ -302,6 +302,8 @@ namespace PerlinTextureEffect
             Orient = (byte)(int)newToken.GetProperty<StaticListChoiceProperty>(PropertyNames.Orient).Value;
             Scale = newToken.GetProperty<DoubleProperty>(PropertyNames.Scale).Value;
             Mix = newToken.GetProperty<DoubleProperty>(PropertyNames.Mix).Value;
+            init();
+            start = 0;
             base.OnSetRenderInfo(newToken, dstArgs, srcArgs);
         }
 
@@ -363,7 +365,6 @@ namespace PerlinTextureEffect
             }
             else
             {
-                val -= val;
                 rest = val % max;
                 loop = val / max;
                 if ((loop % 2) != 0)
@@ -542,10 +543,10 @@ namespace PerlinTextureEffect
             // Only the fractional part of the coordinate is kept. For example, 3.75 gives 0.75.
             r = a - (int)a;
 
-            bx = MClamp((int)r, B);
+            bx = MClamp((int)a, B);
             bx1 = MClamp(bx + 1, B);
-            rx0 = r;
-            rx1 = rx0 - 1;
+            rx1 = r;
+            rx0 = rx1 - 1;
             if (Orient == 0)
             {
                 t = vec[1];
@@ -557,10 +558,10 @@ namespace PerlinTextureEffect
             a = t;
             r = a - (int)a;
 
-            by = MClamp((int)r, B);
+            by = MClamp((int)a, B);
             by1 = MClamp(by + 1, B);
-            ry0 = r;
-            ry1 = ry0 - 1;
+            ry1 = r;
+            ry0 = ry1 - 1;
 
             // Corner hashes combine the permuted x index with the y index, folded back into 0..B-1
             // by MClamp.
@@ -579,14 +580,14 @@ namespace PerlinTextureEffect
             q1 = g2[b00, 1];
             v = at2(rx1, ry1, q0, q1);
             q0 = g2[b10, 0];
-            q1 = g2[b00, 1];
+            q1 = g2[b10, 1];
             t = at2(rx0, ry1, q0, q1);
             a = lerp(sy, v, t);
             q0 = g2[b01, 0];
-            q1 = g2[b00, 1];
+            q1 = g2[b01, 1];
             v = at2(rx1, ry0, q0, q1);
             q0 = g2[b11, 0];
-            q1 = g2[b00, 1];
+            q1 = g2[b11, 1];
             t = at2(rx0, ry0, q0, q1);
             bLerp = lerp(sy, v, t);
             return (lerp(u, a, bLerp));
