@@ -396,7 +396,8 @@ namespace PolygonesEffect
             }
 
 
-            g = new RenderArgs(dst).Graphics;
+            RenderArgs ra = new RenderArgs(dst);
+            g = ra.Graphics;
             if (AA)
             {
                 g.SmoothingMode = SmoothingMode.AntiAlias;
@@ -435,6 +436,8 @@ namespace PolygonesEffect
                 }
                 g.DrawLine(lp, (float)XP[i], (float)YP[i], (float)XE[i], (float)YE[i]);
             }
+            g.Dispose();
+            ra.Dispose();
         }
     }
 }
