@@ -29,9 +29,7 @@ namespace RandLinesEffect
         
         private bool Init;
         private int randgen;
-        private double hsvH;
-        private double hsvS;
-        private double hsvV;
+        private readonly object randLock = new object();
 
         //enumerator
 
@@ -448,7 +446,10 @@ namespace RandLinesEffect
                 // rebuilt from that same number each time, so every call draws an identical set of
                 // lines and tiles join up. Next(n) never returns n, and the 1 + Abs(...) keeps the
                 // bound above zero.
-                if (randgen == 0) randgen = RandomInt.Next(1 + Math.Abs((Thread.CurrentThread.GetHashCode()) ^ (int)DateTime.Now.Ticks));
+                lock (randLock)
+                {
+                    if (randgen == 0) randgen = RandomInt.Next(1 + Math.Abs((Thread.CurrentThread.GetHashCode()) ^ (int)DateTime.Now.Ticks));
+                }
                 // Rand is thread-static, so each render thread reseeds its own copy from the
                 // shared randgen and produces the same sequence.
                 Rand = new System.Random(randgen);
@@ -485,6 +486,7 @@ namespace RandLinesEffect
 
             byte TempAlpha;
             int temp;
+            double hsvH, hsvS, hsvV;
 
             int Sel1, Sel2;
             int x, y, w, h;
