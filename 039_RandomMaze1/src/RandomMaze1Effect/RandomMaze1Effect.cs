@@ -397,7 +397,7 @@ namespace RandomMaze1Effect
 				// time- and thread-based seed and then kept, so later renders reproduce the same
 				// maze.
 				if (randgen == 0)
-					randgen = rand.Next(1 + Math.Abs(Thread.CurrentThread.GetHashCode() ^ (int)DateTime.Now.Ticks));
+					Interlocked.CompareExchange(ref randgen, rand.Next(1 + Math.Abs(Thread.CurrentThread.GetHashCode() ^ (int)DateTime.Now.Ticks)), 0);
 
 				Rand = new Random(randgen);
 				Init = false;
