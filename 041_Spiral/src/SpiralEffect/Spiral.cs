@@ -423,7 +423,8 @@ namespace SpiralEffect
 				}
 			}
 			
-			Graphics g = new RenderArgs (dst).Graphics;
+			RenderArgs ra = new RenderArgs (dst);
+			Graphics g = ra.Graphics;
 			g.SmoothingMode = SmoothingMode.AntiAlias;
 			// Clipping keeps this call from writing pixels outside its own ROI, which other calls
 			// may be rendering.
@@ -440,6 +441,7 @@ namespace SpiralEffect
 				// Checking cancellation per segment lets a 5000-point curve stop early. The
 				// destination then keeps whatever was already copied and drawn.
 				if (IsCancelRequested) {
+					ra.Dispose ();
 					return;
 				}
 				x1 = x [i];
@@ -514,6 +516,7 @@ namespace SpiralEffect
 				} catch {
 				}
 			}
+			ra.Dispose ();
 		}
 	}
 }
