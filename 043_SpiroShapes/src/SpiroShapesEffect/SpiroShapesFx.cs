@@ -374,7 +374,8 @@ namespace SpiroShapesEffect
                     dst[x, y] = src[x, y];
                 }
             }
-            Graphics g = new RenderArgs(dst).Graphics;
+            RenderArgs ra = new RenderArgs(dst);
+            Graphics g = ra.Graphics;
             // Widths of 1 or less are always anti-aliased, whatever the Anti-Aliasing box says.
             if (aa == true) g.SmoothingMode = SmoothingMode.AntiAlias;
             else if (BrushWidth <= 1) g.SmoothingMode = SmoothingMode.AntiAlias;
@@ -393,7 +394,7 @@ namespace SpiroShapesEffect
             // the last point near +rang*pi is drawn.
             for (float t = (float)(-rang * Math.PI); t <= (rang) * Math.PI; t = t + step)
             {
-                if (IsCancelRequested) return;
+                if (IsCancelRequested) break;
                 bool ctst = false;
                 // With Steps 1, each segment starts where the previous one ended, forming one
                 // connected line. With larger Steps, each segment is a chord from t to
@@ -439,6 +440,8 @@ namespace SpiroShapesEffect
                 // width at the vertex.
                 if (drawd == true) g.DrawLine(myPen, (float)spx - 0.05f, (float)spy - 0.05f, (float)spx + 0.05f, (float)spy + 0.05f);
             }
+            g.Dispose();
+            ra.Dispose();
         }
 
         #region User Entered Code
