@@ -358,8 +358,11 @@ namespace VolutesEffect
 			// once and kept until OnSetRenderInfo clears it, so a new random shape appears only
 			// when settings change.
 			Rand = new Random(randgen);
-			Rectangle selection = EnvironmentParameters.GetSelection(SrcArgs.Surface.Bounds).GetBoundsInt();
-			RenderRI(DstArgs.Surface, SrcArgs.Surface, selection);
+			for (int ri = startIndex; ri < startIndex + length; ri++)
+			{
+				Rand = new Random(randgen);
+				RenderRI(DstArgs.Surface, SrcArgs.Surface, rois[ri]);
+			}
 		}
 
         /// <summary>
@@ -439,6 +442,8 @@ namespace VolutesEffect
 		/// </summary>
 		private int Bcl = 0;
 
+		private static readonly object BuildLock = new object();
+
 		/// <summary>
 		/// Builds, or reuses, the spiral points, then scales them into the selection, draws the
 		/// band between the two edge lines as Bezier segments, and finally draws the side dots.
@@ -502,6 +507,8 @@ namespace VolutesEffect
 			// point arrays and bounds from the last build are reused, so every tile of one render
 			// draws the same shape. Floats count as changed only past 0.1, so a nudge smaller than
 			// that keeps the old spiral.
+			lock (BuildLock)
+			{
 			if (Bcl == 0
 				|| aPoints != saPoints
 				|| Math.Abs(aStartAngle - saStartAngle) > 0.1
@@ -623,6 +630,7 @@ namespace VolutesEffect
 					MaxY += dotSize;
 				}
 			}
+			}
 
 			float AP = 0, AD = 0;
 
@@ -714,6 +722,7 @@ namespace VolutesEffect
 			{
 				// The starting side for alternating dots is picked at random; it flips once per
 				// dot position.
+				Rand = new Random(randgen);
 				bool bDotShape = true;
 				if (Rand.NextDouble() < 0.5) bDotShape = !bDotShape;
 
