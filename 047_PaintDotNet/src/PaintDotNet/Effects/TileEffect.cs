@@ -128,6 +128,7 @@ namespace PaintDotNet.Effects
         int randgen = 0;
         double[] RandTable;
         bool Init = false;
+        readonly object randLock = new object();
 
         public enum PropertyNames
         {
@@ -272,6 +273,8 @@ namespace PaintDotNet.Effects
             Random rand = new Random ();
 
 
+            lock (randLock)
+            {
             // A new seed is drawn only on the first render or after Reseed has changed.
             if ((randgen == 0) || (reseed2 != reseed))
             {
@@ -294,6 +297,7 @@ namespace PaintDotNet.Effects
                 }
                 RandTable[2 * vq] = RandTable[0];
                 Init = true;
+            }
             }
 
             PdnRegion tmpRgn = EnvironmentParameters.GetSelection(SrcArgs.Bounds);
@@ -346,6 +350,8 @@ namespace PaintDotNet.Effects
                     {
                         DstArgs.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.None;
                     }
+
+                    DstArgs.Graphics.SetClip(rect);
 
                     // Vertex 0 (outer radius, table entry 0) only sets the start point and the
                     // first control point. The loop then draws 2*vq segments, starting at ci = 1.
@@ -442,6 +448,7 @@ namespace PaintDotNet.Effects
                         tx = (2 * cx - nx);
                         ty = (2 * cy - ny);
                     }
+                    DstArgs.Graphics.ResetClip();
                 }
             }
         }
