@@ -52,7 +52,7 @@ namespace Tests
             Assert.Equal(Ground, dst[8, 8]);
 
             ColorBgra dark = Render(ColorBgra.White, null, "Amount3=10", "Amount15=true")[13, 10];
-            Assert.Equal(new[] { 33, 13, 13 }, new int[] { dark.B, dark.G, dark.R });
+            Assert.Equal(new[] { 33, 13, 13, 255 }, new int[] { dark.B, dark.G, dark.R, dark.A });
         }
 
         [Fact]

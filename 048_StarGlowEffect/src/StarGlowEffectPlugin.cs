@@ -630,11 +630,11 @@ namespace StarGlowEffect
                         // no match keeps 0 and stays unchanged either way.
                         if (Amount15) StarGlowValue = -StarGlowValue;
 
-                        // The same offset goes into all four channels, alpha included, and each is
-                        // clamped to 0..255. With B = 200 and a glow of 120 the result is 255;
+                        // The same offset goes into the three colour channels, each clamped to
+                        // 0..255, while alpha is kept. With B = 200 and a glow of 120 the result is 255;
                         // inverted it is 80. Overlapping rays easily pass 255, so clamping, not
                         // scaling, decides where the glow saturates.
-                        dst[x, y] = ColorBgra.FromBgra(Int32Util.ClampToByte(pixel.B + StarGlowValue), Int32Util.ClampToByte(pixel.G + StarGlowValue), Int32Util.ClampToByte(pixel.R + StarGlowValue), Int32Util.ClampToByte(pixel.A + StarGlowValue));
+                        dst[x, y] = ColorBgra.FromBgra(Int32Util.ClampToByte(pixel.B + StarGlowValue), Int32Util.ClampToByte(pixel.G + StarGlowValue), Int32Util.ClampToByte(pixel.R + StarGlowValue), pixel.A);
                     }
                 }
             }
