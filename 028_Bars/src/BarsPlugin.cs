@@ -357,7 +357,8 @@ namespace Bars
                     dst[x, y] = src[x, y];
                 }
             }
-            Graphics gfx = new RenderArgs(dst).Graphics;
+            RenderArgs ra = new RenderArgs(dst);
+            Graphics gfx = ra.Graphics;
             // Clipping to the region stops one region's drawing from overwriting pixels owned by
             // another region running in parallel.
             gfx.Clip = new Region(rect);
@@ -425,6 +426,7 @@ namespace Bars
                 gfx.DrawLine(nPen, px1, py1, px2, py2);
                 gfx.DrawLine(nPen2, u2, u3, u4, u5);
             }
+            ra.Dispose();
         }
     }
 }

@@ -467,7 +467,8 @@ namespace LensFlare
                 vc2 = ct;
             }
 
-            System.Drawing.Graphics G = new RenderArgs(dst).Graphics;
+            RenderArgs ra = new RenderArgs(dst);
+            System.Drawing.Graphics G = ra.Graphics;
             G.SmoothingMode = SmoothingMode.AntiAlias;
 
             // W is half the spoke thickness: each corner is offset by W perpendicular to the spoke
@@ -556,6 +557,7 @@ namespace LensFlare
                 SolidBrush lb = new SolidBrush((System.Drawing.Color)vc2);
                 G.FillEllipse(lb, (cX - wB / 2), (cY - wB / 2), wB, wB);
             }
+            ra.Dispose();
         }
 
         /// <summary>
@@ -613,7 +615,8 @@ namespace LensFlare
                 Ceref = thPC;
             }
 
-            System.Drawing.Graphics Brusher = new RenderArgs(dst).Graphics;
+            RenderArgs ra = new RenderArgs(dst);
+            System.Drawing.Graphics Brusher = ra.Graphics;
             Brusher.SmoothingMode = SmoothingMode.AntiAlias;
 
             byte bt4 = 255;
@@ -695,6 +698,7 @@ namespace LensFlare
             {
                 Brusher.FillEllipse(lB, (xCO - C / 2), (yCO - C / 2), C, C);
             }
+            ra.Dispose();
 
         }
         
@@ -747,7 +751,8 @@ namespace LensFlare
                 Ceref = thPC;
             }
 
-            System.Drawing.Graphics Brusher = new RenderArgs(dst).Graphics;
+            RenderArgs ra = new RenderArgs(dst);
+            System.Drawing.Graphics Brusher = ra.Graphics;
             Brusher.SmoothingMode = SmoothingMode.AntiAlias;
 
             byte bt4 = 255;
@@ -1234,6 +1239,7 @@ namespace LensFlare
             {
                 Brusher.FillEllipse(lB, (xCg - C / 2), (yCg - C / 2), C, C);
             }
+            ra.Dispose();
 
         }
 

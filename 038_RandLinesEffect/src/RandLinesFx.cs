@@ -618,7 +618,8 @@ namespace RandLinesEffect
             }
 
             // The Graphics draws directly onto the destination surface.
-            System.Drawing.Graphics g=new RenderArgs(dst).Graphics;
+            RenderArgs ra = new RenderArgs(dst);
+            System.Drawing.Graphics g=ra.Graphics;
             if (AA) g.SmoothingMode = SmoothingMode.AntiAlias;
             else g.SmoothingMode = SmoothingMode.None;
             
@@ -704,6 +705,7 @@ namespace RandLinesEffect
 					g.DrawLine(MyPen, BxX1, BxY1, BxX2, BxY2); //Straight lines only							
 				}				
 			}
+            ra.Dispose();
         }        
     }
 }

@@ -261,7 +261,8 @@ namespace PaintDotNet.Effects
                         }
                     }
 
-                    gfx = new RenderArgs(dstArgs.Surface).Graphics;
+                    RenderArgs ra = new RenderArgs(dstArgs.Surface);
+                    gfx = ra.Graphics;
                     gfx.SmoothingMode = SmoothingMode.AntiAlias;
                     // Clip to this region so polygons are not drawn outside the part of the
                     // surface this call owns.
@@ -333,6 +334,7 @@ namespace PaintDotNet.Effects
                             else
                                 gfx.DrawPolygon(StyloBlue, pts[coul]);
                     }
+                    ra.Dispose();
                 }
             }
         }

@@ -497,7 +497,8 @@ namespace VolutesEffect
 			var x = Px;
 			var y = Py;
 
-            Graphics gfx = new RenderArgs(dst).Graphics;
+            RenderArgs ra = new RenderArgs(dst);
+            Graphics gfx = ra.Graphics;
             GraphicsPath gp;
 
             gfx.SmoothingMode = SmoothingMode.AntiAlias;
@@ -1306,6 +1307,7 @@ namespace VolutesEffect
 					}
 				}
 			}
+			ra.Dispose();
 		}
 	}
 }

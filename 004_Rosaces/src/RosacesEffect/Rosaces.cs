@@ -405,7 +405,8 @@ namespace RosacesEffect
                 }
             }
 
-            System.Drawing.Graphics dstg = new RenderArgs(dst).Graphics ;
+            RenderArgs ra = new RenderArgs(dst);
+            System.Drawing.Graphics dstg = ra.Graphics ;
             // With anti-aliasing off, lines are stepped but alpha blending of overlapping strokes
             // still applies.
             if (aa) { dstg.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias; }
@@ -475,6 +476,7 @@ namespace RosacesEffect
 
             // Without this segment the figure would show a gap between its last and first points.
             dstg.DrawLine(pen,x0,y0,xP,yP);
+            ra.Dispose();
         }
     }
 }

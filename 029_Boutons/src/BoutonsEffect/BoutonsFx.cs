@@ -336,7 +336,8 @@ namespace BoutonsEffect
             float hauteurboutonrond2 = TailleBord;
             float w, h, a, b, ca, cb, cta, ctb, ctxb, ctyb;
 
-            Graphics g1 = new RenderArgs(DstArgs.Surface).Graphics;
+            RenderArgs ra = new RenderArgs(DstArgs.Surface);
+            Graphics g1 = ra.Graphics;
 
             g1.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.Default;
             g1.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
@@ -578,6 +579,7 @@ namespace BoutonsEffect
                     g1.DrawPath(pen, p);
                 }
             }
+            ra.Dispose();
 
 
         }
