@@ -295,7 +295,7 @@ namespace LightRaysEffect
 			{
 				if (Treseed == 0)
 				{
-					randgen = rnd.Next(1 + Math.Abs(Thread.CurrentThread.GetHashCode() ^ (int)DateTime.Now.Ticks));
+					Interlocked.CompareExchange(ref randgen, rnd.Next(1 + Math.Abs(Thread.CurrentThread.GetHashCode() ^ (int)DateTime.Now.Ticks)), 0);
 				}
 				else
 				{

@@ -346,7 +346,7 @@ namespace VolutesEffect
 					// The argument to Next must stay positive: Math.Abs of int.MinValue would
 					// overflow, but the 1 + keeps the bound above zero for every other mix of
 					// thread hash and ticks.
-					randgen = rnd.Next(1 + Math.Abs(Thread.CurrentThread.GetHashCode() ^ (int)DateTime.Now.Ticks));
+					Interlocked.CompareExchange(ref randgen, rnd.Next(1 + Math.Abs(Thread.CurrentThread.GetHashCode() ^ (int)DateTime.Now.Ticks)), 0);
 				}
 				else
 				{
