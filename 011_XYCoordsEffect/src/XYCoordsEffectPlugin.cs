@@ -178,19 +178,15 @@ namespace XYCoordsEffect
         #endregion
 
         #region Do the rendering
-        /// <summary>
-        /// Despite their names, src_surface is the destination and dst_surface is the source, so
-        /// the copy below writes the original pixels into the output.
-        /// </summary>
         protected override void OnRender(Rectangle[] rois, Int32 startIndex, Int32 length)
         {
-            Surface src_surface = this.DstArgs.Surface;
-            Surface dst_surface = this.SrcArgs.Surface;
+            Surface dst_surface = this.DstArgs.Surface;
+            Surface src_surface = this.SrcArgs.Surface;
             
             {
                 // The grid is laid out over the selection's bounding box, not each band, so labels
                 // stay aligned and numbered across bands.
-                Rectangle roi = EnvironmentParameters.GetSelection(dst_surface.Bounds).GetBoundsInt();
+                Rectangle roi = EnvironmentParameters.GetSelection(src_surface.Bounds).GetBoundsInt();
 
                 ColorBgra pcolor = EnvironmentParameters.PrimaryColor;
                 ColorBgra scolor = EnvironmentParameters.SecondaryColor;
@@ -208,7 +204,7 @@ namespace XYCoordsEffect
                 {
                     var roi_i = rois[i];
 
-                    using (RenderArgs ra = new RenderArgs(src_surface))
+                    using (RenderArgs ra = new RenderArgs(dst_surface))
                     using (Graphics g = ra.Graphics)
                     using (Region clip = new Region(roi_i))
                     {
@@ -222,7 +218,7 @@ namespace XYCoordsEffect
                     {
                         for (int x = roi_i.Left; x < roi_i.Right; x++)
                         {
-                            src_surface[x, y] = dst_surface[x, y];
+                            dst_surface[x, y] = src_surface[x, y];
                         }
                     }
 
