@@ -156,15 +156,15 @@ namespace BoutonsEffect
             }
             Array.Resize(ref typeFaces, count1);
 
-            // The variable names are swapped on purpose. The fill and outline default to the
-            // palette's primary colour, and the text defaults to the secondary colour.
-            ColorBgra SecondaryColor = EnvironmentParameters.PrimaryColor;
-            ColorBgra PrimaryColor = EnvironmentParameters.SecondaryColor;
+            // The fill and outline default to the palette's primary colour, and the text defaults
+            // to the secondary colour.
+            ColorBgra PrimaryColor = EnvironmentParameters.PrimaryColor;
+            ColorBgra SecondaryColor = EnvironmentParameters.SecondaryColor;
 
             // The alpha is forced to 255 because the colour properties hold opaque 24-bit values,
             // in the range 0 to 16777215.
-            ColorBgra NewColor1 = ColorBgra.FromBgra(SecondaryColor.B, SecondaryColor.G, SecondaryColor.R, 255);
-            ColorBgra NewColor2 = ColorBgra.FromBgra(PrimaryColor.B, PrimaryColor.G, PrimaryColor.R, 255);
+            ColorBgra NewColor1 = ColorBgra.FromBgra(PrimaryColor.B, PrimaryColor.G, PrimaryColor.R, 255);
+            ColorBgra NewColor2 = ColorBgra.FromBgra(SecondaryColor.B, SecondaryColor.G, SecondaryColor.R, 255);
 
             props.Add(new StaticListChoiceProperty(PropertyNames.tpolice, typeFaces, count, false));
             props.Add(new Int32Property(PropertyNames.tpoliceTaille, 120, 4, 500));
