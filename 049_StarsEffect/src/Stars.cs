@@ -427,11 +427,11 @@ namespace StarsEffect
 			// they sit midway between the outer ones. Quantity is at least 1, so n is never zero.
 			Sina = (float)Math.Sin(alfa);
 			Cosa = (float)Math.Cos(alfa);
-			// Despite the names, CosAlfa = 2·sin(π/n)·cos(π/n) = sin(2π/n) and SinAlfa =
+			// SinAlfa = 2·sin(π/n)·cos(π/n) = sin(2π/n) and CosAlfa =
 			// cos(2π/n). Together they turn a point by one full star arm. For n = 5 the half step
 			// is 36° and the full step is 72°.
-			CosAlfa = 2 * Cosa * Sina;
-			SinAlfa = 1 - 2 * Sina * Sina;
+			SinAlfa = 2 * Cosa * Sina;
+			CosAlfa = 1 - 2 * Sina * Sina;
 
 			// The a1 and a2 sliders are in degrees and are turned into radians here.
 			alfa = (float)(3.141592653589793 * a1 / 180);
@@ -528,8 +528,8 @@ namespace StarsEffect
 					y = SinAlfaT1;
 					// This turns the point by one arm. x and y hold the old coordinates because
 					// both new ones need them.
-					CosAlfaT1 = x * SinAlfa + y * CosAlfa;
-					SinAlfaT1 = -x * CosAlfa + y * SinAlfa;
+					CosAlfaT1 = x * CosAlfa + y * SinAlfa;
+					SinAlfaT1 = -x * SinAlfa + y * CosAlfa;
 							
 					x2 = cx1 + CosAlfaT1;
 					y2 = cy1 + SinAlfaT1;
@@ -541,8 +541,8 @@ namespace StarsEffect
 					x = CosAlfaT;
 					y = SinAlfaT;
 							
-					CosAlfaT = x * SinAlfa + y * CosAlfa;
-					SinAlfaT = -x * CosAlfa + y * SinAlfa;
+					CosAlfaT = x * CosAlfa + y * SinAlfa;
+					SinAlfaT = -x * SinAlfa + y * CosAlfa;
 							
 					x1 = cx1 + CosAlfaT;
 					y1 = cy1 + SinAlfaT;
