@@ -288,15 +288,15 @@ namespace StarGlowEffect
         {
             Rectangle selection = EnvironmentParameters.GetSelection(src.Bounds).GetBoundsInt();
 
-            int minAlpha = Amount1;
-            int maxAlpha = Amount2;
+            int minAverage = Amount1;
+            int maxAverage = Amount2;
 
-            // Swap the bounds so the range test still works if Amount1 exceeds Amount2. Despite
-            // their names, these bound the channel average, not alpha.
-            if (minAlpha > maxAlpha)
+            // Swap the bounds so the range test still works if Amount1 exceeds Amount2. They
+            // bound the channel average.
+            if (minAverage > maxAverage)
             {
-                minAlpha = Amount2;
-                maxAlpha = Amount1;
+                minAverage = Amount2;
+                maxAverage = Amount1;
             }
 
             // Ray bounds come from the selection's bounding box, not from rect, so rays reach into
@@ -361,7 +361,7 @@ namespace StarGlowEffect
                             // neighbours add less the farther away they are. With Amount3 = 40 the
                             // centre adds 40, and a matching pixel three steps along a straight
                             // ray adds 37.
-                            if (RGB >= minAlpha && RGB <= maxAlpha) StarGlowValue += RayLength;
+                            if (RGB >= minAverage && RGB <= maxAverage) StarGlowValue += RayLength;
 
                             if (AllAroundNormale)
                             {
@@ -383,7 +383,7 @@ namespace StarGlowEffect
                                         if (Amount5) RGB += G;
                                         if (Amount6) RGB += B;
                                         RGB = RGB / TotalColorsCount;
-                                        if (RGB >= minAlpha && RGB <= maxAlpha) StarGlowValue += RayLength;
+                                        if (RGB >= minAverage && RGB <= maxAverage) StarGlowValue += RayLength;
                                     }
                                     if (x + i < DR)
                                     {
@@ -396,7 +396,7 @@ namespace StarGlowEffect
                                         if (Amount5) RGB += G;
                                         if (Amount6) RGB += B;
                                         RGB = RGB / TotalColorsCount;
-                                        if (RGB >= minAlpha && RGB <= maxAlpha) StarGlowValue += RayLength;
+                                        if (RGB >= minAverage && RGB <= maxAverage) StarGlowValue += RayLength;
                                     }
                                     if (y - i >= DT)
                                     {
@@ -409,7 +409,7 @@ namespace StarGlowEffect
                                         if (Amount5) RGB += G;
                                         if (Amount6) RGB += B;
                                         RGB = RGB / TotalColorsCount;
-                                        if (RGB >= minAlpha && RGB <= maxAlpha) StarGlowValue += RayLength;
+                                        if (RGB >= minAverage && RGB <= maxAverage) StarGlowValue += RayLength;
                                     }
                                     if (y + i < DB)
                                     {
@@ -422,7 +422,7 @@ namespace StarGlowEffect
                                         if (Amount5) RGB += G;
                                         if (Amount6) RGB += B;
                                         RGB = RGB / TotalColorsCount;
-                                        if (RGB >= minAlpha && RGB <= maxAlpha) StarGlowValue += RayLength;
+                                        if (RGB >= minAverage && RGB <= maxAverage) StarGlowValue += RayLength;
                                     }
                                 }
                             }
@@ -448,7 +448,7 @@ namespace StarGlowEffect
                                         if (Amount5) RGB += G;
                                         if (Amount6) RGB += B;
                                         RGB = RGB / TotalColorsCount;
-                                        if (RGB >= minAlpha && RGB <= maxAlpha) StarGlowValue += RayLength;
+                                        if (RGB >= minAverage && RGB <= maxAverage) StarGlowValue += RayLength;
                                     }
                                     if (Amount11 && x + i < DR)
                                     {
@@ -461,7 +461,7 @@ namespace StarGlowEffect
                                         if (Amount5) RGB += G;
                                         if (Amount6) RGB += B;
                                         RGB = RGB / TotalColorsCount;
-                                        if (RGB >= minAlpha && RGB <= maxAlpha) StarGlowValue += RayLength;
+                                        if (RGB >= minAverage && RGB <= maxAverage) StarGlowValue += RayLength;
                                     }
                                     if (Amount13 && y - i >= DT)
                                     {
@@ -474,7 +474,7 @@ namespace StarGlowEffect
                                         if (Amount5) RGB += G;
                                         if (Amount6) RGB += B;
                                         RGB = RGB / TotalColorsCount;
-                                        if (RGB >= minAlpha && RGB <= maxAlpha) StarGlowValue += RayLength;
+                                        if (RGB >= minAverage && RGB <= maxAverage) StarGlowValue += RayLength;
                                     }
                                     if (Amount9 && y + i < DB)
                                     {
@@ -487,7 +487,7 @@ namespace StarGlowEffect
                                         if (Amount5) RGB += G;
                                         if (Amount6) RGB += B;
                                         RGB = RGB / TotalColorsCount;
-                                        if (RGB >= minAlpha && RGB <= maxAlpha) StarGlowValue += RayLength;
+                                        if (RGB >= minAverage && RGB <= maxAverage) StarGlowValue += RayLength;
                                     }
                                 }
                             }
@@ -515,7 +515,7 @@ namespace StarGlowEffect
                                         if (Amount5) RGB += G;
                                         if (Amount6) RGB += B;
                                         RGB = RGB / TotalColorsCount;
-                                        if (RGB >= minAlpha && RGB <= maxAlpha) StarGlowValue += RayLength;
+                                        if (RGB >= minAverage && RGB <= maxAverage) StarGlowValue += RayLength;
                                     }
                                     if (x + i < DR && y + i < DB)
                                     {
@@ -528,7 +528,7 @@ namespace StarGlowEffect
                                         if (Amount5) RGB += G;
                                         if (Amount6) RGB += B;
                                         RGB = RGB / TotalColorsCount;
-                                        if (RGB >= minAlpha && RGB <= maxAlpha) StarGlowValue += RayLength;
+                                        if (RGB >= minAverage && RGB <= maxAverage) StarGlowValue += RayLength;
                                     }
                                     if (x + i < DR && y - i >= DT)
                                     {
@@ -541,7 +541,7 @@ namespace StarGlowEffect
                                         if (Amount5) RGB += G;
                                         if (Amount6) RGB += B;
                                         RGB = RGB / TotalColorsCount;
-                                        if (RGB >= minAlpha && RGB <= maxAlpha) StarGlowValue += RayLength;
+                                        if (RGB >= minAverage && RGB <= maxAverage) StarGlowValue += RayLength;
                                     }
                                     if (x - i >= DL && y + i < DB)
                                     {
@@ -554,7 +554,7 @@ namespace StarGlowEffect
                                         if (Amount5) RGB += G;
                                         if (Amount6) RGB += B;
                                         RGB = RGB / TotalColorsCount;
-                                        if (RGB >= minAlpha && RGB <= maxAlpha) StarGlowValue += RayLength;
+                                        if (RGB >= minAverage && RGB <= maxAverage) StarGlowValue += RayLength;
                                     }
                                 }
                             }
@@ -579,7 +579,7 @@ namespace StarGlowEffect
                                         if (Amount5) RGB += G;
                                         if (Amount6) RGB += B;
                                         RGB = RGB / TotalColorsCount;
-                                        if (RGB >= minAlpha && RGB <= maxAlpha) StarGlowValue += RayLength;
+                                        if (RGB >= minAverage && RGB <= maxAverage) StarGlowValue += RayLength;
                                     }
                                     if (Amount10 && x + i < DR && y + i < DB)
                                     {
@@ -592,7 +592,7 @@ namespace StarGlowEffect
                                         if (Amount5) RGB += G;
                                         if (Amount6) RGB += B;
                                         RGB = RGB / TotalColorsCount;
-                                        if (RGB >= minAlpha && RGB <= maxAlpha) StarGlowValue += RayLength;
+                                        if (RGB >= minAverage && RGB <= maxAverage) StarGlowValue += RayLength;
                                     }
                                     if (Amount12 && x + i < DR && y - i >= DT)
                                     {
@@ -605,7 +605,7 @@ namespace StarGlowEffect
                                         if (Amount5) RGB += G;
                                         if (Amount6) RGB += B;
                                         RGB = RGB / TotalColorsCount;
-                                        if (RGB >= minAlpha && RGB <= maxAlpha) StarGlowValue += RayLength;
+                                        if (RGB >= minAverage && RGB <= maxAverage) StarGlowValue += RayLength;
                                     }
                                     if (Amount8 && x - i >= DL && y + i < DB)
                                     {
@@ -618,7 +618,7 @@ namespace StarGlowEffect
                                         if (Amount5) RGB += G;
                                         if (Amount6) RGB += B;
                                         RGB = RGB / TotalColorsCount;
-                                        if (RGB >= minAlpha && RGB <= maxAlpha) StarGlowValue += RayLength;
+                                        if (RGB >= minAverage && RGB <= maxAverage) StarGlowValue += RayLength;
                                     }
                                 }
                             }
