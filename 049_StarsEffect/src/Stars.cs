@@ -422,7 +422,7 @@ namespace StarsEffect
 			}
 
 			// angle precalculations
-			float alfa = (float)(3.141592653589793 / n);
+			float alfa = (float)(Math.PI / n);
 			// Sina and Cosa hold the half step π/n. The inner vertices start at that angle, so
 			// they sit midway between the outer ones. Quantity is at least 1, so n is never zero.
 			Sina = (float)Math.Sin(alfa);
@@ -434,10 +434,10 @@ namespace StarsEffect
 			CosAlfa = 1 - 2 * Sina * Sina;
 
 			// The a1 and a2 sliders are in degrees and are turned into radians here.
-			alfa = (float)(3.141592653589793 * a1 / 180);
+			alfa = (float)(Math.PI * a1 / 180);
 			si1 = (float)Math.Sin(alfa);
 			co1 = (float)Math.Cos(alfa);
-			alfa = (float)(3.141592653589793 * a2 / 180);
+			alfa = (float)(Math.PI * a2 / 180);
 			si2 = (float)Math.Sin(alfa);
 			co2 = (float)Math.Cos(alfa);
 
