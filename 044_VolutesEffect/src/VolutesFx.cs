@@ -357,7 +357,6 @@ namespace VolutesEffect
 			// seed draw the same spiral and the same dot choices. With seed 0, randgen is picked
 			// once and kept until OnSetRenderInfo clears it, so a new random shape appears only
 			// when settings change.
-			Rand = new Random(randgen);
 			for (int ri = startIndex; ri < startIndex + length; ri++)
 			{
 				Rand = new Random(randgen);
