@@ -436,7 +436,6 @@ namespace PolygonesEffect
                 }
                 g.DrawLine(lp, (float)XP[i], (float)YP[i], (float)XE[i], (float)YE[i]);
             }
-            g.Dispose();
             ra.Dispose();
         }
     }

@@ -440,7 +440,6 @@ namespace SpiroShapesEffect
                 // width at the vertex.
                 if (drawd == true) g.DrawLine(myPen, (float)spx - 0.05f, (float)spy - 0.05f, (float)spx + 0.05f, (float)spy + 0.05f);
             }
-            g.Dispose();
             ra.Dispose();
         }
 
