@@ -334,6 +334,8 @@ namespace MeltingEffect
         /// </summary>
         private static bool init = false;
 
+        private static readonly object InitLock = new object();
+
         /// <summary>
         /// Each render thread keeps its own generator. Setting it to null is what makes Rand
         /// rebuild the shared noise table on the next call.
@@ -518,43 +520,48 @@ namespace MeltingEffect
             h = selection.Bottom - sy;
             // Any change to a setting since the last tile forces the noise table to be rebuilt.
             // The values are cached first and then compared here.
-            if (aEffectRange != tkRange) { init = false; }
-            if (aSampleLength != tkSampleLength) { init = false; }
-            if (aSoftness != tkSoftness) { init = false; }
-            if (aPhases != tkPhases) { init = false; }
-            if (reseed != tkRessed) { init = false; }
-            if (shadow != tkShadowMode) { init = false; }
-            if (ashadowlength != tkShadowLength) { init = false; }
-            if (bothsides != tkBothSides) { init = false; }
-            if (method != tkMethod) { init = false; }
-            if (antialiasing != tkaa) { init = false; }
-            aEffectRange = tkRange;
-            aSampleLength = tkSampleLength;
-            aSoftness = tkSoftness;
-            aPhases = tkPhases;
-            reseed = tkRessed;
-            shadow = tkShadowMode;
-            ashadowlength = tkShadowLength;
-            bothsides = tkBothSides;
-            method = tkMethod;
-            antialiasing = tkaa;
-            EffectRange = tkRange / 100.0;
-            SampleLength = tkSampleLength / 100.0;
-            // Taking the remainder keeps the smoothing radius below the selection width. For
-            // example, Softness 500 on a 300-pixel selection gives 200.
-            Softness = tkSoftness % w;
-            Phases = tkPhases / 100.0;
-            shadowlength = tkShadowLength;
-            // The random method treats Phases as the chance of keeping the current level, so it is
-            // inverted here. The sine method uses it directly as a frequency.
-            if (method != 0) { Phases = 1 - Phases; }
-            // Shadow strength falls by this much per row above the drip edge. With length 30 the
-            // step is about 8.53, so it is 256 at the edge and 0 thirty rows above it.
-            k1shadow = 256.0 / shadowlength;
-            if (!init)
+            // Render threads compare, cache and rebuild under one lock, so only the first tile
+            // of a render builds the shared table and no tile reads it half filled.
+            lock (InitLock)
             {
-                rnd = null;
-                Rand();
+                if (aEffectRange != tkRange) { init = false; }
+                if (aSampleLength != tkSampleLength) { init = false; }
+                if (aSoftness != tkSoftness) { init = false; }
+                if (aPhases != tkPhases) { init = false; }
+                if (reseed != tkRessed) { init = false; }
+                if (shadow != tkShadowMode) { init = false; }
+                if (ashadowlength != tkShadowLength) { init = false; }
+                if (bothsides != tkBothSides) { init = false; }
+                if (method != tkMethod) { init = false; }
+                if (antialiasing != tkaa) { init = false; }
+                aEffectRange = tkRange;
+                aSampleLength = tkSampleLength;
+                aSoftness = tkSoftness;
+                aPhases = tkPhases;
+                reseed = tkRessed;
+                shadow = tkShadowMode;
+                ashadowlength = tkShadowLength;
+                bothsides = tkBothSides;
+                method = tkMethod;
+                antialiasing = tkaa;
+                EffectRange = tkRange / 100.0;
+                SampleLength = tkSampleLength / 100.0;
+                // Taking the remainder keeps the smoothing radius below the selection width. For
+                // example, Softness 500 on a 300-pixel selection gives 200.
+                Softness = tkSoftness % w;
+                Phases = tkPhases / 100.0;
+                shadowlength = tkShadowLength;
+                // The random method treats Phases as the chance of keeping the current level, so it is
+                // inverted here. The sine method uses it directly as a frequency.
+                if (method != 0) { Phases = 1 - Phases; }
+                // Shadow strength falls by this much per row above the drip edge. With length 30 the
+                // step is about 8.53, so it is 256 at the edge and 0 thirty rows above it.
+                k1shadow = 256.0 / shadowlength;
+                if (!init)
+                {
+                    rnd = null;
+                    Rand();
+                }
             }
             // Index limit for the column lookup. It is clamped to w so that (x - sx) % maxnoise
             // stays inside the smoothed, normalized range.
