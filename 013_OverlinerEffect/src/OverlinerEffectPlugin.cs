@@ -124,9 +124,9 @@ namespace OverlinerEffect
 		int Amount18 = 1;
 
 		/// <summary>
-		/// Working copies of Amount8 to Amount10. They are reloaded on every Render call because
-		/// the Amount3 swap mutates them in place, and a second call would otherwise swap them
-		/// back.
+		/// Working copies of Amount8 to Amount10. They are reloaded with each new token because
+		/// the Amount3 swap mutates them in place, and they are set before the render threads
+		/// start, which only read them.
 		/// </summary>
 		ColorBgra DarkColor;
 		ColorBgra LiteColor;
@@ -296,6 +296,19 @@ namespace OverlinerEffect
 			Amount16 = newToken.GetProperty<Int32Property>(PropertyNames.Amount16).Value;
 			Amount17 = newToken.GetProperty<Int32Property>(PropertyNames.Amount17).Value;
 			Amount18 = newToken.GetProperty<Int32Property>(PropertyNames.Amount18).Value;
+			DarkColor = Amount8;
+			LiteColor = Amount9;
+			BackColor = Amount10;
+
+			ColorBgra TempColor;
+			// Swapping only exchanges which colour marks the darker side of an edge; the source is
+			// untouched.
+			if (Amount3)
+			{
+				TempColor = DarkColor;
+				DarkColor = LiteColor;
+				LiteColor = TempColor;
+			}
 
 			base.OnSetRenderInfo(newToken, dstArgs, srcArgs);
 		}
@@ -330,22 +343,10 @@ namespace OverlinerEffect
 			// Neighbour lookups are clamped to the selection's bounding box, not to the tile in
 			// rect, so tiles at inner seams still read across the seam.
 			Rectangle selection = EnvironmentParameters.GetSelection(src.Bounds).GetBoundsInt();
-			DarkColor = Amount8;
-			LiteColor = Amount9;
-			BackColor = Amount10;
 
-			ColorBgra TempColor;
 			ColorBgra CurrColor;
 			bool borderFlag;
 			double k = Amount15 / 100.0; // Фактор смешивания эффекта с оригиналом
-			// Swapping only exchanges which colour marks the darker side of an edge; the source is
-			// untouched.
-			if (Amount3)
-			{
-				TempColor = DarkColor;
-				DarkColor = LiteColor;
-				LiteColor = TempColor;
-			}
 			// The weights sum to 1 + 1*5 + 1*4 = 10 at the defaults. A zero sum skips the blur below.
 			float matrixFactor = Amount16 + Amount17 * 5 + Amount18 * 4;
 			for (int y = rect.Top; y < rect.Bottom; y++)
