@@ -61,6 +61,12 @@ namespace Tests
             Assert.Equal(ColorBgra.FromBgr(100, 100, 101), dst[10, 8]);
             Assert.Equal(ColorBgra.FromBgr(100, 100, 100), dst[11, 8]);
             Assert.Equal(grey, dst[20, 8]);
+
+            // Unbalanced weights clamp instead of wrapping: (19 * 250 - 8 * 200) / 11 is 286.
+            src = Flat(ColorBgra.FromBgr(200, 200, 200), ColorBgra.FromBgr(200, 200, 200));
+            src[10, 8] = ColorBgra.FromBgr(250, 250, 250);
+            dst = Run(src, "Amount14=Amount14Option3", "Amount1=200", "Amount16=20", "Amount17=-1", "Amount18=-1");
+            Assert.Equal(ColorBgra.FromBgr(255, 255, 255), dst[10, 8]);
         }
     }
 }

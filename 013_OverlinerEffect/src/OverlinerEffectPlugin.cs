@@ -433,9 +433,9 @@ namespace OverlinerEffect
 									xG += src[xr, DOWNline].G * Amount18;
 									xB += src[xr, DOWNline].B * Amount18;
 								}
-								CurrColor.R = (byte)(xR / matrixFactor);
-								CurrColor.G = (byte)(xG / matrixFactor);
-								CurrColor.B = (byte)(xB / matrixFactor);
+								CurrColor.R = Int32Util.ClampToByte((int)(xR / matrixFactor));
+								CurrColor.G = Int32Util.ClampToByte((int)(xG / matrixFactor));
+								CurrColor.B = Int32Util.ClampToByte((int)(xB / matrixFactor));
 							}
 						}
 					}
