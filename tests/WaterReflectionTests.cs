@@ -19,6 +19,11 @@ namespace Tests
             Assert.Equal(src[10, 18], dst[10, 30]);
             Assert.Equal(src[40, 1], dst[40, 47]);
             Assert.Equal(src[10, 24], dst[10, 24]);
+
+            // Distance 0 puts the water line on row 0, so row d reads row -d, wrapped to 48 - d.
+            dst = Host.Run(Plugins.Load("WaterReflection"), src, Plugins.Settings(Calm, "Distance=0"));
+            Assert.Equal(src[10, 1], dst[10, 47]);
+            Assert.Equal(src[40, 18], dst[40, 30]);
         }
 
         [Fact]

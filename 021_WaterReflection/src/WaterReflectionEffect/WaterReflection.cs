@@ -388,6 +388,9 @@ namespace WaterReflectionEffect
                     {
                         NoWaterProbe = WaterLevel;
                     }
+                    // Depths below are measured in shore heights. A shore on row 0 (Distance 0, or a
+                    // column transparent to the top) measures them in rows instead of dividing by 0.
+                    double ShoreScale = NoWaterProbe > 0 ? NoWaterProbe : 1;
                         
                     // Full height applies the reflection to every row, including those above the
                     // water line.
@@ -410,7 +413,7 @@ namespace WaterReflectionEffect
                             // The wave amplitude grows with depth below the shore row, is negative
                             // above it, and is zero on it. With Distortion 60, shore 300 and Iy
                             // 450, this gives 60 * 150 / 300 = 30.
-                            WaveDist1 = Distortion * (Iy - NoWaterProbe) / NoWaterProbe;
+                            WaveDist1 = Distortion * (Iy - NoWaterProbe) / ShoreScale;
                             if (WaveDist1 == 0) WaveDist1 = 0.00001; // div by zero patch as a global variabos are used for distortion.
                             for (int Ix = ICx; Ix <= ICx_min; ++Ix)
                             {
@@ -468,7 +471,7 @@ namespace WaterReflectionEffect
                             // SampleFirst is 2, so with the shore at 300: y 300 gives 1, y 450
                             // gives 0.5, and y 600 gives 0. Below that it turns negative, and the
                             // byte clamp makes those pixels fully transparent.
-                            alphaMultiple = (SampleFirst*NoWaterProbe - y) / NoWaterProbe;
+                            alphaMultiple = (SampleFirst*NoWaterProbe - y) / ShoreScale;
                         }
                         // Every channel is averaged over the blur samples. Alpha is then scaled by
                         // the fade factor, and every channel is clamped to 0..255.
