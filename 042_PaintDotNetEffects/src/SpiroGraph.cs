@@ -304,11 +304,13 @@ namespace PaintDotNet.Effects
                                 {
                                     BLGEtal = new LinearGradientBrush(A, B, Color.FromArgb((int)CPrimary.A, (int)CPrimary.R, (int)CPrimary.G, (int)CPrimary.B), Color.FromArgb((int)CSecondary.A, (int)CSecondary.R, (int)CSecondary.G, (int)CSecondary.B));
                                     gfx.FillPolygon(BLGEtal, pts[coul]);
+                                    BLGEtal.Dispose();
                                 }
                                 else
                                 {
                                     BLGEtal = new LinearGradientBrush(A, B, Color.FromArgb((int)CSecondary.A, (int)CSecondary.R, (int)CSecondary.G, (int)CSecondary.B), Color.FromArgb((int)CPrimary.A, (int)CPrimary.R, (int)CPrimary.G, (int)CPrimary.B));
                                     gfx.FillPolygon(BLGEtal, pts[coul]);
+                                    BLGEtal.Dispose();
                                 }
                             }
                             else
